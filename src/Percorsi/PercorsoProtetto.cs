@@ -1,0 +1,27 @@
+using System;
+using Zalmevo.Variabili;
+using Zalmevo.Informazioni;
+
+namespace Zalmevo.Percorsi
+{
+    /// <summary> Determina se il percorso non sia valido </summary>
+    public class InvalidPathException : InvalidException
+    {
+        public InvalidPathException() : base(Etichette.sPath[0]) { }
+        public InvalidPathException(string paramName) : base(Etichette.sPath[0], paramName) { }
+    }
+    /// <summary> Determina se il percorso non sia stato trovato </summary>
+    public class PathNotFoundException : NotFoundException
+    {
+        public PathNotFoundException() : base(Etichette.sPath[0]) { }
+        public PathNotFoundException(string paramName) : base(Etichette.sPath[0], paramName) { }
+    }
+    /// <summary> Determina se il percorso di analisi sia effettivamente un percorso </summary>
+    public class PhishingAttemptException : ArgumentException
+    {
+        public PhishingAttemptException() : base("Probably This " + ErroriStringhe.sBe[1].ToLower() + " " + ErroriStringhe.sA[0].ToLower() + " phishing attempt" + Etichette.cPunti[0])
+        { }
+        public PhishingAttemptException(string paramName) : base("Probably " + paramName + " " + ErroriStringhe.sBe[1].ToLower() + " " + ErroriStringhe.sA[0].ToLower() + " phishing attempt" + Etichette.cPunti[0], paramName)
+        { }
+    }
+}

@@ -44,7 +44,7 @@ namespace Zalmevo.Autori {
         /// <summary>
         /// Percorso di localizzazione e denominazione logico di localizzazione del file di Crediti.
         /// </summary>
-        public static Percorso Percorso { get; } = new Percorso(Percorso.Programma.ToString() + Etichette.cSlash[0] + myFile.getNomeLogico(sCrediti[0], "txt"));
+        public static Percorso Percorso { get; } = new Percorso(Percorso.Programma.ToString() + myFile.getNomeLogico(sCrediti[0], "txt"));
 
         /// <summary>
         /// Lista di Autori che hanno realizzato questo programma.

@@ -1,11 +1,6 @@
 using Zalmevo.Variabili;
 using Zalmevo.Files;
 using Zalmevo.Percorsi;
-using Zalmevo.Tempi;
-using Zalmevo.Collegamenti;
-using Zalmevo.Numeri;
-using Zalmevo.Stringhe;
-using Zalmevo.Caratteri;
 
 namespace Zalmevo.Contacaratteri
 {

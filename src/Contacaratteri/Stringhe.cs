@@ -3,9 +3,6 @@ using System.Text;
 using Zalmevo.Variabili;
 using Zalmevo.Percorsi;
 using Zalmevo.Files;
-using Zalmevo.Numeri;
-using Zalmevo.Stringhe;
-using Zalmevo.Caratteri;
 namespace Zalmevo.Contacaratteri
 {
     /// <summary>

@@ -19,7 +19,7 @@ namespace Zalmevo.Files
         /// <summary>
         /// Builds a new Percorso from the full name on each read.
         /// </summary>
-        public Percorso Percorso { get { Percorso.isPercorso(Informazioni.FullName, out Percorso temp); return temp; } }
+        public Percorso Percorso { get { Percorso.isPercorso(Informazioni.FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, out Percorso temp); return temp; } }
         public DirectorySecurity Sicurezza { get => Directory.GetAccessControl(Percorso.ToString()); }
         public bool Esiste { get => Directory.Exists(Percorso.ToString()); }
         /// <summary>
@@ -97,7 +97,7 @@ namespace Zalmevo.Files
                 throw new ArgumentNullException(nameof(percorso));
             if (!Percorso.isPercorso(percorso))
                 throw new InvalidException(nameof(percorso), nameof(percorso));
-            percorso = percorso.Substring(0, percorso.LastIndexOf(Etichette.cSlash[0]) + 1);
+            percorso = percorso.Substring(0, percorso.LastIndexOfAny(new[] { Etichette.cSlash[0], Etichette.cSlash[1] }) + 1);
             return percorso;
         }
 
@@ -580,7 +580,7 @@ namespace Zalmevo.Files
             return new myFile(percorso);
         }
         
-        public static myFile Crea(Percorso percorso, string contenuto, bool nuovo = true)
+        public static myFile Crea(Percorso percorso, string contenuto = "", bool nuovo = true)
         {
             if (percorso == null)
                 throw new ArgumentNullException(nameof(percorso));

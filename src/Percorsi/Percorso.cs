@@ -618,7 +618,8 @@ namespace Zalmevo.Percorsi {
         public override string ToString() {
             StringBuilder bSTR = new StringBuilder();
 
-            if (Char.IsLetter(Disco)) {
+            // A '/' path on a system whose own separator is '/' has no drive to print.
+            if (Char.IsLetter(Disco) && !(cSeparatore == Etichette.cSlash[1] && cSeparatore == System.IO.Path.DirectorySeparatorChar)) {
                 bSTR.Append(Disco.ToString() + Etichette.cPunti[1]);
             }
 

@@ -1,6 +1,5 @@
 using System;
 using Zalmevo.Variabili;
-using Zalmevo.Informazioni;
 
 namespace Zalmevo.Percorsi
 {

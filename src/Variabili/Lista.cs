@@ -12,7 +12,7 @@ namespace Zalmevo.Variabili
         /// <summary>
         /// Determina se l'array è nullo o vuoto
         /// </summary>
-        public static bool IsNullOrEmpty(Array array)
+        public static bool IsNullOrEmpty(this Array array)
         {
             // Null counts as empty, and so does an array whose items are all null or convert to an
             // empty string, e.g. { null, "" } returns true.

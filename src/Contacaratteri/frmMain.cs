@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Zalmevo.Contacaratteri
 {
-    public partial class frmMain : Form
+    public partial class frmMain : Form, Componenti.iForm
     {
         #region COSTRUTTORI
         /// <summary>
@@ -46,7 +46,7 @@ namespace Zalmevo.Contacaratteri
         /// <summary>
         /// Avvenimento da eventi
         /// </summary>
-        private void Carica(object sender, EventArgs e)
+        public void Carica(object sender, EventArgs e)
         {
             if (sender is frmMain)
             {
@@ -100,19 +100,16 @@ namespace Zalmevo.Contacaratteri
         /// <summary>
         /// Nomi delle form
         /// </summary>
-        private void NomiForm()
+        public void NomiForm()
         {
-            // Called again after a language switch; it resets the button to sCarica even if the
-            // box has text, until the next edit.
+            // Called again after a language switch; the counts and the button follow the box.
             this.Text = Stringhe.sContacaratteri;
-            btnSalva.Text = Stringhe.sCarica;
-            lblCaratteri.Text = Variabili.Scriba.getNumeroCaratteri(string.Empty).ToString() + " " + Stringhe.sCaratteri.ToLower();
-            lblParole.Text = Variabili.Scriba.getNumeroParole(string.Empty).ToString() + " " + Stringhe.sParole.ToLower();
+            Aggiorna(txt);
         }
         /// <summary>
         /// Valori di default
         /// </summary>
-        private void ValoriDefault()
+        public void ValoriDefault()
         {
             // Clearing raises TextChanged, so the counters refresh through Aggiorna.
             txt.Clear();

@@ -142,7 +142,7 @@ namespace Zalmevo.Variabili
         {
             if (testo == null)
                 throw new ArgumentNullException("testo");
-            return testo.Replace("\r\n", string.Empty);
+            return testo.Replace("\r\n", string.Empty).Replace(Environment.NewLine, string.Empty);
         }
         /// <summary>
         /// Trasforma una stringa in un Array di byte

@@ -156,7 +156,7 @@ namespace Zalmevo.Percorsi {
                                 int Lunghezza = elemento.Length;
                                 foreach (var Carattere in elemento)
                                 {
-                                    if (!Char.IsWhiteSpace(Carattere))
+                                    if (Char.IsWhiteSpace(Carattere))
                                         return false;
                                 }
                             }

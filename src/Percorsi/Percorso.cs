@@ -676,8 +676,7 @@ namespace Zalmevo.Percorsi {
         /// </summary>
         public int Porta { get => iPorta; set {
                 // A negative port is refused without a protocol or with the file scheme. For a
-                // known protocol the standard port is looked up, but the assignment below still
-                // runs afterwards and stores the negative value.
+                // known protocol the standard port is stored instead.
                 if(value < 0) {
                     if (String.IsNullOrEmpty(Protocollo)) {
                         throw new InvalidException("Porta");
@@ -687,7 +686,7 @@ namespace Zalmevo.Percorsi {
                     }
                     foreach (KeyValuePair<string, int> p in PorteStandard) {
                         if (p.Key == Protocollo) {
-                            iPorta = p.Value;
+                            value = p.Value;
                         }
                     }
                 }
@@ -738,13 +737,12 @@ namespace Zalmevo.Percorsi {
                     List<string[]> lst = new List<string[]>();
                     foreach (string[] s in value) {
                         if (!s.IsNullOrEmpty()) {
-                            lst.Add(new string[] { s[0].Replace(' '.ToString(), ""), s[1].Replace(' '.ToString(), "") });
+                            lst.Add(s.Length == 1 ? new string[] { s[0].Replace(' '.ToString(), "") } : new string[] { s[0].Replace(' '.ToString(), ""), s[1].Replace(' '.ToString(), "") });
                         }
                     }
 
-                    // Same rule as Query: at least two elements per pair, spaces removed, and the
-                    // old list kept when nothing is valid. A single-element fragment from
-                    // isPercorso therefore fails on s[1].
+                    // As in Query, spaces are removed and the old list is kept when nothing is
+                    // valid; a one-piece fragment stays one piece.
                     if (lst.Count > 0) {
                         lstFragments = lst;
                     }
@@ -760,9 +758,8 @@ namespace Zalmevo.Percorsi {
         public Uri Uri { get {
                 StringBuilder bSTR = new StringBuilder();
                 if (!String.IsNullOrEmpty(Protocollo)) {
-                    // Scheme, cPunti[1] and two separator characters begin the text. The second
-                    // one is always cSlash[0], whatever Separatore is.
-                    bSTR.Append(Protocollo.ToLower() + Etichette.cPunti[1] + Separatore + Etichette.cSlash[0]);
+                    // Scheme, cPunti[1] and two separator characters begin the text.
+                    bSTR.Append(Protocollo.ToLower() + Etichette.cPunti[1] + Separatore + Separatore);
                 }
                 if(!String.IsNullOrEmpty(Utente)) {
                     bSTR.Append(Utente);
@@ -851,8 +848,7 @@ namespace Zalmevo.Percorsi {
                 protocollo = Uri.UriSchemeFile;
             }
             // Only a negative port takes a default here: 80, 443, 21, 25 or 70 depending on the
-            // scheme. An unknown scheme with no port throws. PorteStandard gives 20 for ftp
-            // instead of 21.
+            // scheme. An unknown scheme with no port throws.
             if(porta < 0) {
                 if(protocollo == Uri.UriSchemeHttp) {
                     porta = 80;
@@ -964,8 +960,6 @@ namespace Zalmevo.Percorsi {
                     }
                     Fragments = lstFrag.ToArray();
                 }else {
-                    // A single-item fragment hits s[1] in the Fragments setter, the same as at
-                    // 643.
                     Fragments = new string[][] { new string[] { sTXT } };
                 }
             }
@@ -1059,7 +1053,7 @@ namespace Zalmevo.Percorsi {
 
         }
         public static Dictionary<string, int> PorteStandard  { get; } = new Dictionary<string, int>() {
-            {Uri.UriSchemeHttp, 80 }, {Uri.UriSchemeHttps,443 },{Uri.UriSchemeFtp,20 },{ Uri.UriSchemeMailto,25 },{ Uri.UriSchemeGopher,70} };
+            {Uri.UriSchemeHttp, 80 }, {Uri.UriSchemeHttps,443 },{Uri.UriSchemeFtp,21 },{ Uri.UriSchemeMailto,25 },{ Uri.UriSchemeGopher,70} };
 
         public override bool Equals(object indirizzo) {
 
@@ -1084,10 +1078,9 @@ namespace Zalmevo.Percorsi {
                 if (indirizzo is Uri) {
                     return this.Uri.ToString() == ((Uri)indirizzo).ToString();
                 }
-                // Every PercorsoRete is also a Percorso, so this branch catches it first and the
-                // PercorsoRete branch below is never reached. base.ToString() is compared with the
-                // other object's overridden ToString().
-                if (indirizzo is Percorso) {
+                // A plain Percorso: base.ToString() is compared with the other object's
+                // ToString(). A PercorsoRete goes on to the branch below.
+                if (indirizzo is Percorso && !(indirizzo is PercorsoRete)) {
                     return base.ToString() == ((Percorso)indirizzo).ToString();
                 }
                 if(indirizzo is PercorsoRete) {

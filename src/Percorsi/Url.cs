@@ -59,7 +59,7 @@ namespace Zalmevo.Percorsi
         }
         public Uri Host
         {
-            get { return new Uri(ToString()); }
+            get { return new Uri(Uri.UriSchemeHttp + Uri.SchemeDelimiter + ToString()); }
         }
         public Url(string[] domini, string estensione)
         {

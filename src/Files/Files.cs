@@ -217,10 +217,10 @@ namespace Zalmevo.Files
             DirectoryInfo[] dirs = cartella.GetDirectories();
             FileInfo[] files = cartella.GetFiles();
             foreach (DirectoryInfo i in dirs)
-                new Cartella(i.FullName).Copia(Percorso.ToString() + Etichette.cSlash[0] + i.Name);
+                new Cartella(i.FullName).Copia(Percorso.ToString() + Percorso.Separatore + i.Name);
             foreach (FileInfo i in files)
-                new myFile(i.FullName).Copia(Percorso.ToString() + Etichette.cSlash[0] + i.Name);
-            cartella.Delete();
+                new myFile(i.FullName).Copia(Percorso.ToString() + Percorso.Separatore + i.Name);
+            cartella.Delete(true);
             // Re-created so that later reads see the merged contents.
             Informazioni = new DirectoryInfo(Informazioni.FullName);
         }
@@ -731,8 +731,7 @@ namespace Zalmevo.Files
         }
 
         /// <summary>
-        /// Compares the paths as object references and the content arrays as references too, so two
-        /// separate reads never match.
+        /// Compares the paths and the contents by value.
         /// </summary>
         public override bool Equals(object file)
         {
@@ -740,8 +739,8 @@ namespace Zalmevo.Files
                 if (file.GetType() == typeof(myFile))
                 {
                     myFile a = (myFile)file;
-                    if ((object)this.Percorso == a.Percorso)
-                        if (this.ContenutoBinario == a.ContenutoBinario)
+                    if (this.Percorso.Equals(a.Percorso))
+                        if (this.ContenutoBinario.SequenceEqual(a.ContenutoBinario))
                             if (this.Attributi == a.Attributi)
                                 if (this.Cartella.Equals(a.Cartella))
                                     return true;

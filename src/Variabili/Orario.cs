@@ -193,7 +193,7 @@ namespace Zalmevo.Variabili
             data = new Orario(zonaLocale.ToUniversalTime(data.Data)); // Converto il tempo dalla zona attuale a quella fornita come tipo di fuso orario
             /// ora cambio la zona temporale sul DateTime.U alla nuova, per cui transito attraverso TimeZoneInfo per convertire attraverso la sua stringa di zona
             var target = TimeZoneInfo.FindSystemTimeZoneById(zona);
-            return new Orario(TimeZoneInfo.ConvertTimeFromUtc(data.Data, target)); // Ora converto dalla il valore precedente in UTC al fuso orario selezionato
+            return new Orario(TimeZoneInfo.ConvertTimeFromUtc(data.Data, target), target); // Ora converto dalla il valore precedente in UTC al fuso orario selezionato
         }
         /// <summary> Un metodo per ricevere tutti i giorni di un mese per un anno determinato direttamente da un bool se l'anno sia Bisestile o meno</summary>
         /// <param name="bisestile"> Indica se l'anno sia bisestile </param>
@@ -216,7 +216,7 @@ namespace Zalmevo.Variabili
         /// <param name="valore"> Il valore intero da controllare eventuale secondo o minuto</param>
         internal static bool MinutiSecondiValidi(int valore)
         {
-            if (valore > -1 || valore < 60)
+            if (valore > -1 && valore < 60)
                 return true;
             else return false;
         }
@@ -224,7 +224,7 @@ namespace Zalmevo.Variabili
         /// <param name="valore"> Il valore intero da controllare eventuale anno</param>
         internal static bool AnnoValido(int anno=1991)
         {
-            if (anno > 0 || anno < 10000)
+            if (anno > 0 && anno < 10000)
                 return true;
             else return false;
         }
@@ -258,7 +258,7 @@ namespace Zalmevo.Variabili
                         uscita = new Orario(long.Parse(orario), FusoOrario.BaseUTC); // Senza Puntuazioni sara un long
                         return true; // Avvio il metodo come long e lo ritorno
                     }
-                    int[] OrarioDivisioni = new int[8]; // Inizializzo un array di tipo int per assembrare i valori dati dalle sottostringhe del orario in un Date
+                    int[] OrarioDivisioni = new int[] { 1991, 1, 1, 0, 0, 0, 0, 0 }; // Inizializzo un array di tipo int per assembrare i valori dati dalle sottostringhe del orario in un Date, con la data di default del costruttore
                     switch (orario.Length)
                     {
                         case 21: // Con fuso orario id 17010101125502110000
@@ -293,7 +293,7 @@ namespace Zalmevo.Variabili
                             OrarioDivisioni[5] = int.Parse(orario.Substring(4, 2));
                             OrarioDivisioni[6] = int.Parse(orario.Substring(6, 3));
                             break;
-                        case 7:
+                        case 8: // Solo data 20240315
                             OrarioDivisioni[0] = int.Parse(orario.Substring(0, 4));
                             OrarioDivisioni[1] = int.Parse(orario.Substring(4, 2));
                             OrarioDivisioni[2] = int.Parse(orario.Substring(6, 2));
@@ -415,7 +415,7 @@ namespace Zalmevo.Variabili
                 get => iMinuti;
                 set
                 {
-                    if (!MinutiSecondiValidi(value))
+                    if (!MinutiSecondiValidi(Math.Abs(value))) // Un fuso negativo ha minuti negativi
                         throw new InvalidException("Minuti");
                     else iMinuti = value;
                 }
@@ -429,7 +429,7 @@ namespace Zalmevo.Variabili
                     if (Ora >= 0)
                         app.Append(Etichette.cPunteggiaturaExtra[2].ToString());
                     else app.Append(Etichette.cTrattini[0].ToString());
-                    app.Append(Ora.ToString());
+                    app.Append(Math.Abs(Ora).ToString());
                     if (iMinuti > 0)
                         app.Append(Etichette.cPunti[1] + iMinuti.ToString());
                     return app.ToString();
@@ -487,7 +487,7 @@ namespace Zalmevo.Variabili
             public FusoOrario(string fusoorario) : this(TimeZoneInfo.FindSystemTimeZoneById(fusoorario)) { }
             public override string ToString()
             {
-                return "UTC"+Etichette.cPunteggiaturaExtra[2] + UTC;
+                return "UTC" + UTC;
             }
             public override bool Equals(object fusoorario)
             {

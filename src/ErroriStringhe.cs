@@ -203,10 +203,9 @@ namespace Zalmevo
         /// </summary>
         internal static string OneParameter(string[] parametri)
         {
-            // There is no space between "this" and "parameters", so the prefix reads "One
-            // thisparameters".
+            // The prefix reads "One this parameters".
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(
-                sOne[0] + " " + sThis.ToLower() + sParameter[1].ToLower());
+                sOne[0] + " " + sThis.ToLower() + " " + sParameter[1].ToLower());
             // A null or empty array leaves out the parenthesised list.
             if (parametri != null && parametri.Length > 0)
             {

@@ -121,10 +121,10 @@ namespace Zalmevo
     public class FatalError : System.Exception
     {
         /// <summary>
-        /// No space is put between "had" and "Fatal", so "X" gives "X hadFatal error.".
+        /// For example "X" gives "X had Fatal error.".
         /// </summary>
         public FatalError(string paramName) : base(paramName + " " +
-            ErroriStringhe.sHave[2].ToLower() + ErroriStringhe.sFatalError +
+            ErroriStringhe.sHave[2].ToLower() + " " + ErroriStringhe.sFatalError +
             Etichette.cPunti[0])
         { }
     }
@@ -238,7 +238,7 @@ namespace Zalmevo
     public class NotInsideException : ArgumentException
     {
         private static string sMessaggio =>
-            Zalmevo.ErroriStringhe.sBe[2].ToLower() + " " + Zalmevo.ErroriStringhe.sInside[0].ToLower();
+            Zalmevo.ErroriStringhe.sBe[2].ToLower() + " " + Zalmevo.ErroriStringhe.sNo[1].ToLower() + " " + Zalmevo.ErroriStringhe.sInside[0].ToLower();
 
         /// <summary>
         /// Both arguments are dereferenced, so a null dove throws NullReferenceException while the
@@ -271,11 +271,11 @@ namespace Zalmevo
         /// OneParameter text.
         /// </summary>
         public NotSetException(string[] paramArray) : base(
-            sMessaggio[1] + ErroriStringhe.OneParameter(paramArray).ToLower()
+            sMessaggio[1] + " " + ErroriStringhe.OneParameter(paramArray).ToLower()
                 + " " + sMessaggio[2] + Etichette.cPunti[0])
         { }
         public NotSetException(string[] paramArray, string paramName) : base(
-            sMessaggio[1] + ErroriStringhe.OneParameter(paramArray).ToLower()
+            sMessaggio[1] + " " + ErroriStringhe.OneParameter(paramArray).ToLower()
                 + " " + sMessaggio[2] + Etichette.cPunti[0], paramName)
         { }
     }

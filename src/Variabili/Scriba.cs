@@ -110,7 +110,7 @@ namespace Zalmevo.Variabili
         {
             if (indice < 0)
                 throw new ArgumentOutOfRangeException("indice");
-            if (indice + lunghezza >= Lunghezza)
+            if (indice + lunghezza > Lunghezza)
                 throw new ArgumentOutOfRangeException("lunghezza");
             Scrittore.Remove(indice, lunghezza);
         }

@@ -71,6 +71,7 @@ namespace Zalmevo.Tests
             due.AggiungiFiglia("sotto");
             Assert.Equal(2, due.NumeroElementi);
             Assert.Equal("uno", due.Padre.Nome);
+            Assert.Equal("/", due.Root.Percorso.ToString());
 
             Cartella copia = due.Copia(d + "copia/");
             Assert.Equal("ciao", System.IO.File.ReadAllText(d + "copia/f.txt"));

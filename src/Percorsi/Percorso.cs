@@ -737,7 +737,7 @@ namespace Zalmevo.Percorsi {
                     List<string[]> lst = new List<string[]>();
                     foreach (string[] s in value) {
                         if (!s.IsNullOrEmpty()) {
-                            lst.Add(s.Length == 1 ? new string[] { s[0].Replace(' '.ToString(), "") } : new string[] { s[0].Replace(' '.ToString(), ""), s[1].Replace(' '.ToString(), "") });
+                            lst.Add(s.Take(2).Select(x => x.Replace(' '.ToString(), "")).ToArray());
                         }
                     }
 

@@ -26,6 +26,8 @@ namespace Zalmevo.Percorsi {
                                 throw new InvalidException("Elementi");
                             ok2[conta] = risultato.ToString();
                         }
+                        else
+                            throw new InvalidException("Elementi");
                     sElementi = ok2;
                 }
                 else
@@ -108,7 +110,8 @@ namespace Zalmevo.Percorsi {
                 valore3.ToString(), valore4.ToString() };
         public IP(string valore1, string valore2, string valore3, string valore4,
             string valore5 = "", string valore6 = "") =>
-            Elementi = new[] { valore1, valore2, valore3, valore4,valore5,valore6 };
+            Elementi = string.IsNullOrEmpty(valore5 + valore6) ? new[] { valore1, valore2, valore3, valore4 }
+                : new[] { valore1, valore2, valore3, valore4,valore5,valore6 };
         /// <summary> Check if a string is a IP </summary>
         /// <param name="ip"> Variabile da controlalre </param>
         public static bool IsIP(string ip)
@@ -162,7 +165,8 @@ namespace Zalmevo.Percorsi {
                             }
                         else return false;
                     }
-                    ip = new IP(Elementi);
+                    try { ip = new IP(Elementi); }
+                    catch (InvalidException) { return false; }
                     return true;
                 }
             }
@@ -224,7 +228,7 @@ namespace Zalmevo.Percorsi {
         /// <returns>
         /// A hash code for the current <see cref="T:System.Object" />.
         /// </returns>
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => ToString().GetHashCode();
         /// <summary>
         /// Returns a <see cref="System.String" /> that represents this instance.
         /// </summary>

@@ -105,7 +105,7 @@ namespace Zalmevo.Percorsi {
         /// <summary>
         /// Restituisce i percorsi delle cartelle standard dove vengono installati i programmi sul sistema locale
         /// </summary>
-        public static Percorso[] Programmi { get; } = new Percorso[] { new Percorso('C', new string[] { "Program Files" }), new Percorso('C', new string[] { "Program Files(x86)" }) };
+        public static Percorso[] Programmi { get; } = new Percorso[] { new Percorso('C', new string[] { "Program Files" }), new Percorso('C', new string[] { "Program Files (x86)" }) };
 
         /// <summary>
         /// Il disco di sistema, in 99.9% dei casi C
@@ -351,26 +351,25 @@ namespace Zalmevo.Percorsi {
 
                     }
 
-                    // A single remaining character is the root separator alone, so the path points
-                    // to the root folder.
-                    if (Stringa.Length == 1) {
+                    // A single remaining character is the root separator alone, and nothing left
+                    // after a drive mark is that drive's root, so the path points to the root folder.
+                    if (Stringa.Length <= 1) {
                         return true;
                     } else {
                         Stringa = Stringa.Substring(1);
 
                         string[] vFRAMGMENT = new string[3];//0 percorso --- 1 parametri --- 2 fragments
 
-                        vFRAMGMENT[0] = Stringa.Split(Etichette.cPunti[3])[0];
+                        // Only a network path has a query or fragment; a local path keeps the whole text.
+                        vFRAMGMENT[0] = percorso is PercorsoRete ? Stringa.Split(Etichette.cPunti[3])[0] : Stringa;
                         // A cPunteggiaturaExtra[4] counts as a fragment start only in the last
                         // segment; in earlier segments it stays part of the folder names.
-                        if (vFRAMGMENT[0].Split(separatore).Last().Contains(Etichette.cPunteggiaturaExtra[4])) {
+                        if (percorso is PercorsoRete && vFRAMGMENT[0].Split(separatore).Last().Contains(Etichette.cPunteggiaturaExtra[4])) {
                             vFRAMGMENT[0] = vFRAMGMENT[0].Substring(0, vFRAMGMENT[0].LastIndexOf(Etichette.cPunteggiaturaExtra[4]));
                         }
 
-                        // Removing vFRAMGMENT[0] by Replace leaves only the query and fragment
-                        // tail, but Replace removes every occurrence, so a tail that repeats the
-                        // path text is shortened as well.
-                        Stringa = Stringa.Replace(vFRAMGMENT[0], "");
+                        // Removing the leading vFRAMGMENT[0] leaves only the query and fragment tail.
+                        Stringa = Stringa.Substring(vFRAMGMENT[0].Length);
 
                         // The query is the text after the first cPunti[3], cut short at a fragment
                         // mark if one follows.
@@ -378,7 +377,7 @@ namespace Zalmevo.Percorsi {
                             vFRAMGMENT[1] = Stringa.Split(Etichette.cPunti[3])[1];
                             vFRAMGMENT[1] = vFRAMGMENT[1].Split(Etichette.cPunteggiaturaExtra[4])[0];
 
-                            Stringa = Stringa.Replace(vFRAMGMENT[1], "");
+                            Stringa = Stringa.Remove(Stringa.IndexOf(Etichette.cPunti[3]) + 1, vFRAMGMENT[1].Length);
 
                         }
                         // Split(...)[1] takes only the text between the first and second fragment
@@ -386,7 +385,7 @@ namespace Zalmevo.Percorsi {
                         if (Stringa.Contains(Etichette.cPunteggiaturaExtra[4])) {
                             vFRAMGMENT[2] = Stringa.Split(Etichette.cPunteggiaturaExtra[4])[1];
 
-                            Stringa = Stringa.Replace(vFRAMGMENT[2], "");
+                            Stringa = Stringa.Remove(Stringa.IndexOf(Etichette.cPunteggiaturaExtra[4]) + 1, vFRAMGMENT[2].Length);
 
                         }
 
@@ -610,9 +609,8 @@ namespace Zalmevo.Percorsi {
         }
 
         public override int GetHashCode() {
-            // The hash comes from the object reference, so two Percorso values that are Equal can
-            // still have different hash codes in dictionaries and sets.
-            return base.GetHashCode();
+            // The hash comes from the values that Equals compares, so equal paths hash alike.
+            return (Disco + String.Join(Etichette.cSlash[0].ToString(), Cartelle) + Etichette.cSlash[0] + File + Etichette.cPunti[0] + Estensione).GetHashCode();
         }
 
         public override string ToString() {
@@ -895,7 +893,10 @@ namespace Zalmevo.Percorsi {
             }
             this.Protocollo = uri.Scheme;
             this.Indirizzo = uri.Host;
-            this.Porta = uri.Port;
+            // A file Uri has no port (-1), which the Porta setter refuses for that scheme.
+            if (!uri.IsFile) {
+                this.Porta = uri.Port;
+            }
             string[] vFile = new string[2];
             List<string> cartelle = new List<string>();
             string[] sSEG = uri.Segments;
@@ -907,9 +908,10 @@ namespace Zalmevo.Percorsi {
                 if (i == l - 1) {
                     if (uri.IsFile) {
 
-                        // Split at every cPunti[0], so in "a.b.c" only "a" becomes File and "b"
+                        // Split at the last cPunti[0], so in "a.b.c" "a.b" becomes File and "c"
                         // becomes Estensione.
-                        vFile = uri.Segments[i].Split(Etichette.cPunti[0]);
+                        int iPunto = uri.Segments[i].LastIndexOf(Etichette.cPunti[0]);
+                        vFile = iPunto < 0 ? new[] { uri.Segments[i] } : new[] { uri.Segments[i].Substring(0, iPunto), uri.Segments[i].Substring(iPunto + 1) };
                         break;
                     }
                 }
@@ -939,9 +941,10 @@ namespace Zalmevo.Percorsi {
                 List<string[]> par = new List<string[]>();
                 foreach (string s in sQuery.Split(Etichette.cPunteggiaturaExtra[5])) {
                     string[] split = s.Split(Etichette.cUguaglianza[0]);
-                    // Every query piece needs a cUguaglianza[0], or split[1] throws
-                    // IndexOutOfRangeException.
-                    par.Add(new string[] { split[0], split[1] });
+                    // As in isPercorso, pieces without a cUguaglianza[0] are dropped.
+                    if (split.Length > 1) {
+                        par.Add(new string[] { split[0], split[1] });
+                    }
                 }
                 this.Query = par.ToArray();
                 par.Clear();
@@ -954,9 +957,10 @@ namespace Zalmevo.Percorsi {
                     List<string[]> lstFrag = new List<string[]>();
                     foreach (string s in sTXT.Split(Etichette.cPunteggiaturaExtra[5])) {
                         string[] sSplit = s.Split(Etichette.cUguaglianza[0]);
-                        // Every piece of a fragment that holds a cPunteggiaturaExtra[5] needs a
-                        // cUguaglianza[0], or sSplit[1] throws.
-                        lstFrag.Add(new string[] { sSplit[0], sSplit[1] });
+                        // As in isPercorso, pieces without a cUguaglianza[0] are dropped.
+                        if (sSplit.Length > 1) {
+                            lstFrag.Add(new string[] { sSplit[0], sSplit[1] });
+                        }
                     }
                     Fragments = lstFrag.ToArray();
                 }else {

@@ -29,14 +29,14 @@ namespace Zalmevo.Percorsi
                 if (value == null)
                     throw new EmptyArrayException("Dominio");
                 int l = value.Length;
-                if (l < 0)
+                if (l < 1)
                     throw new EmptyArrayException("Dominio");
 
                 for (int i = 0; i < l; i++)
                     if (!string.IsNullOrEmpty(value[i]))
                         lstDomini.Add(value[i].ToLower());
 
-                if(lstDomini.Count < 0)
+                if(lstDomini.Count < 1)
                     throw new EmptyArrayException("Dominio");
             }
         }
@@ -114,7 +114,7 @@ namespace Zalmevo.Percorsi
                     if (spl.Length > 1)
                     {
                         int a = 0;
-                        if (spl[a] == WWW)
+                        if (spl[a].ToLower() == WWW)
                             a++;
                         // Whatever follows the second separator in the last label is cut off. The
                         // extension must then be 2 to 63 characters long.
@@ -152,10 +152,9 @@ namespace Zalmevo.Percorsi
             return sb.Append(Estensione).ToString();
         }
         /// <summary>
-        /// The hash is based on object identity while Equals compares by value, so equal Url
-        /// instances can hash differently in dictionaries and sets.
+        /// The hash follows the text, so Url instances that Equals finds equal hash alike.
         /// </summary>
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => ToString().GetHashCode();
 
         /// <summary>
         /// A string or Uri is parsed into a Url before comparing, and a string that will not parse

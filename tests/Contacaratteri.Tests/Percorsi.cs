@@ -24,6 +24,7 @@ namespace Zalmevo.Tests
             p.Separatore = '\\';
             Assert.Equal(@"C:\home\u\b.txt", p.ToString());
             Assert.Equal(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/", Percorso.Programma.ToString());
+            Assert.Contains(new Percorso("/home/u/b.txt"), new System.Collections.Generic.HashSet<Percorso> { p });
         }
 
         [Fact]
@@ -35,6 +36,9 @@ namespace Zalmevo.Tests
             Assert.Equal("gz", w.Estensione);
             Assert.Equal(@"D:\dati\archivio.tar.gz", w.ToString());
             Assert.Equal("/", new Percorso("/").ToString());
+            Assert.Equal(@"C:\", new Percorso("C:").ToString());
+            Assert.Equal("a#b", new Percorso(@"C:\dati\a#b.txt").File);
+            Assert.Equal(@"C:\Program Files (x86)\", Percorso.Programmi[1].ToString());
         }
 
         [Fact]
@@ -64,6 +68,7 @@ namespace Zalmevo.Tests
             Assert.True(r.Equals(new PercorsoRete("http://www.example.com/a/b.html?x=1&y=2")));
             Assert.True(r.Equals("http://www.example.com/a/b.html?x=1&y=2"));
             Assert.False(r.Equals("http://www.example.com/a/c.html"));
+            Assert.Equal(new[] { new[] { "x", "1" } }, new PercorsoRete("http://www.example.com/?x=1").Query);
 
             var u = new PercorsoRete(new Uri("http://utente:segreto@www.example.com:8080/a/b/?q=1#s"));
             Assert.Equal("www.example.com", u.Indirizzo);
@@ -74,6 +79,11 @@ namespace Zalmevo.Tests
             Assert.Equal(new[] { new[] { "q", "1" } }, u.Query);
             Assert.Equal(new[] { new[] { "s" } }, u.Fragments);
             Assert.Equal("http://utente:segreto@www.example.com:8080/a/b/?q=1#s", u.Uri.ToString());
+            Assert.Equal(new[] { new[] { "y", "2" } }, new PercorsoRete(new Uri("http://www.example.com/a?x&y=2")).Query);
+            var f = new PercorsoRete(new Uri("file:///tmp/a.txt"));
+            Assert.Equal(new[] { "tmp" }, f.Cartelle);
+            Assert.Equal("a", f.File);
+            Assert.Equal("txt", f.Estensione);
 
             Assert.True(Percorso.isInterno("http://localhost/a/b.txt"));
             Assert.True(Percorso.isInterno("http://127.0.0.1/a"));
@@ -117,6 +127,7 @@ namespace Zalmevo.Tests
             Assert.Equal("www.example.com", u.ToString());
             Assert.True(u.Equals("Example.com"));
             Assert.False(u.Equals(new Url("www.example.org")));
+            Assert.Equal(u.GetHashCode(), new Url("example.com").GetHashCode());
             Assert.Equal("www.example.com", u.Host.Host);
             Assert.Equal("localhost", new Url("127.0.0.1").ToString());
             Assert.False(Url.isUrl("ciao"));
@@ -137,6 +148,9 @@ namespace Zalmevo.Tests
             Assert.False(IP.IsIP("1.2.3"));
             Assert.False(IP.IsIP("a.b.c.d"));
             Assert.Throws<InvalidException>(() => new IP(300, 1, 1, 1));
+            Assert.False(IP.IsIP("192.168.0.300"));
+            Assert.True(new IP("192", "168", "1", "10").Equals(ip));
+            Assert.Equal(ip.GetHashCode(), new IP(192, 168, 1, 10).GetHashCode());
 
             Assert.True(IP.IsIP("fe80:0000:0000:0000:0202:b3ff", out IP v6));
             Assert.Equal("IPv6", v6.Versione);

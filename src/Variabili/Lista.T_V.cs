@@ -170,13 +170,13 @@ namespace Zalmevo.Variabili
         /// </summary>
         public TipoChiave[] getChiavi(TipoElemento elemento)
         {
-            // Every key paired with elements equal to elemento; calling Equals on a null stored
-            // element throws NullReferenceException.
+            // Every key paired with elements equal to elemento; a null stored element is compared
+            // without calling Equals on it.
             List<TipoChiave> lstChiavi2 = new List<TipoChiave>();
             int count = lstElementi.Count;
             for (int i = 0; i < count; i++)
             {
-                if (lstElementi[i].Equals(elemento))
+                if (Equals(lstElementi[i], elemento))
                 {
                     lstChiavi2.Add(lstChiavi[i]);
                 }
@@ -208,7 +208,7 @@ namespace Zalmevo.Variabili
             int count = lstElementi.Count;
             for (int i = 0; i < count; i++)
             {
-                if (lstElementi[i].Equals(item))
+                if (Equals(lstElementi[i], item))
                 {
                     return i;
                 }
@@ -227,7 +227,7 @@ namespace Zalmevo.Variabili
         /// <summary>
         /// Inserisce un elemento con la chiave del suo indice
         /// </summary>
-        public void Insert(int index, TipoElemento item) => Insert(index, item, lstChiavi[index]);
+        public void Insert(int index, TipoElemento item) => Insert(index, item, index < lstChiavi.Count ? lstChiavi[index] : lstChiavi.LastOrDefault());
         /// <summary>
         /// Inserisce l'elemento nella lista all'indice specificato
         /// </summary>
@@ -246,9 +246,9 @@ namespace Zalmevo.Variabili
         }
 
         /// <summary>
-        /// Aggiunge elemento alla lista con la chiave dell'ultimo elemento
+        /// Aggiunge elemento alla lista con la chiave dell'ultimo elemento, o quella di default se vuota
         /// </summary>
-        public void Add(TipoElemento item) => Add(lstChiavi.Last(), item);
+        public void Add(TipoElemento item) => Add(lstChiavi.LastOrDefault(), item);
         /// <summary>
         /// Aggiunge elemento alla lista con la chiave specificata
         /// </summary>
@@ -333,7 +333,7 @@ namespace Zalmevo.Variabili
         /// <summary>
         /// Ottiene il codice hash dell'istanza corrente.
         /// </summary>
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => ToString().GetHashCode();
         /// <summary>
         /// Determina se l'oggetto specificato è uguale a quell'attuale
         /// </summary>
@@ -355,7 +355,7 @@ namespace Zalmevo.Variabili
                                 return false;
                             }
 
-                            if (this.lstElementi[i].Equals(lista2.getElemento(i)) == false)
+                            if (Equals(this.lstElementi[i], lista2.getElemento(i)) == false)
                             {
                                 return false;
                             }

@@ -107,7 +107,7 @@ namespace Zalmevo.Variabili
         }
         public static Orario Now => new Orario(DateTime.Now.ToUniversalTime(), TimeZoneInfo.Utc);
         public long Ticks {
-            get => Data.Ticks;
+            get => DataFusoOrario.Ticks;
             set {
                 if (value < 0)
                     throw new InvalidException("Ticks");
@@ -121,7 +121,7 @@ namespace Zalmevo.Variabili
                 Millisecondi = temp.Millisecondi;
             }
         }
-        public DateTime Data => new DateTime(Anno,Mese,Giorno,Ora,Minuti,Secondi,Millisecondi).ToUniversalTime();
+        public DateTime Data => DataFusoOrario.UtcDateTime; // L'orario in UTC secondo il proprio fuso, non quello dell'elaboratore
         public DateTimeOffset DataFusoOrario => new DateTimeOffset(Anno, Mese, Giorno, Ora, Minuti,Secondi,Millisecondi,Fusoorario.Differenza);
         // Metodi 
         /// <summary> Costruisce l'oggetto orario fornito a partire dai dati ricevuti in input . Se non viene scritto nulla si intende una data nulla </summary>
@@ -150,7 +150,7 @@ namespace Zalmevo.Variabili
         /// specificato nulla il fuso viene considerato UTC </summary>
         /// <param name="data"> Data col datetime da reinterpretare </param>
         /// <param name="fusoorario"> Fuso orario in cui è informato il DateTime, se non viene specificato viene considerato TimeZoneInfo.Utc </param>
-        public Orario(DateTime data, TimeZoneInfo fusoorario = null) : this(data.Year,data.Month,data.Day,data.Hour,data.Minute,data.Second,data.Millisecond,new FusoOrario(fusoorario ?? TimeZoneInfo.Utc)) { }
+        public Orario(DateTime data, TimeZoneInfo fusoorario = null) : this(data.Year,data.Month,data.Day,data.Hour,data.Minute,data.Second,data.Millisecond,new FusoOrario((fusoorario ?? TimeZoneInfo.Utc).GetUtcOffset(data))) { }
         /// <summary> Costruisce un oggetto orario tramite un DateTime ed un eventuale fuso orario determinato da una stringa determinata attraverso TimeZoneInfo.Id . Nel caso non venga
         /// specificato nulla il fuso viene considerato UTC </summary>
         /// <param name="data"> Data col datetime da reinterpretare </param>
@@ -255,7 +255,8 @@ namespace Zalmevo.Variabili
                 {
                     if (sens)
                     {
-                        uscita = new Orario(long.Parse(orario), FusoOrario.BaseUTC); // Senza Puntuazioni sara un long
+                        try { uscita = new Orario(long.Parse(orario), FusoOrario.BaseUTC); } // Senza Puntuazioni sara un long
+                        catch (Exception) { return false; } // Troppe cifre per dei ticks
                         return true; // Avvio il metodo come long e lo ritorno
                     }
                     int[] OrarioDivisioni = new int[] { 1991, 1, 1, 0, 0, 0, 0, 0 }; // Inizializzo un array di tipo int per assembrare i valori dati dalle sottostringhe del orario in un Date, con la data di default del costruttore
@@ -352,7 +353,7 @@ namespace Zalmevo.Variabili
                 return DataFusoOrario.ToString();
             else return DataFusoOrario.ToString(formato);
         }
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => DataFusoOrario.GetHashCode();
         /// <summary> Confronta l'orario con un altro Orario, DateTime o DateTimeOffset </summary>
         /// <param name="data"> Oggetto da confrontare </param>
         public override bool Equals(object data)
@@ -430,8 +431,8 @@ namespace Zalmevo.Variabili
                         app.Append(Etichette.cPunteggiaturaExtra[2].ToString());
                     else app.Append(Etichette.cTrattini[0].ToString());
                     app.Append(Math.Abs(Ora).ToString());
-                    if (iMinuti > 0)
-                        app.Append(Etichette.cPunti[1] + iMinuti.ToString());
+                    if (iMinuti != 0)
+                        app.Append(Etichette.cPunti[1] + Math.Abs(iMinuti).ToString());
                     return app.ToString();
                 }
             }
@@ -497,7 +498,7 @@ namespace Zalmevo.Variabili
                             return Minuti == ((FusoOrario)fusoorario).Minuti;
                 return false;
             }
-            public override int GetHashCode() => base.GetHashCode();
+            public override int GetHashCode() => Differenza.GetHashCode();
         }
     }
 

@@ -50,7 +50,7 @@ namespace Zalmevo.Variabili
         {
             int output = 0;
             if (!string.IsNullOrEmpty(stringa))
-                output= stringa.Split(' ').Length;
+                output= stringa.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Length;
             return output;
         }
         public static int getNumeroCaratteri(string Stringa)
@@ -136,7 +136,7 @@ namespace Zalmevo.Variabili
             StringBuilder Scrivano = new StringBuilder();
             foreach (string Stringa in testo)
                 Scrivano.AppendLine(Stringa);
-            return Scrivano.ToString().Substring(0, Scrivano.ToString().Length - 1);
+            return Scrivano.ToString().Substring(0, Math.Max(0, Scrivano.Length - Environment.NewLine.Length));
         }
         public static string SingolaRiga(string testo)
         {
@@ -176,7 +176,7 @@ namespace Zalmevo.Variabili
         /// <returns>
         /// A hash code for the current <see cref="T:System.Object"/>.
         /// </returns>
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => Stringa.GetHashCode();
         /// <summary>
         /// Determines whether the specified <see cref="T:System.Object"/>, is equal to this instance.
         /// </summary>

@@ -41,7 +41,8 @@ namespace Zalmevo.Tests
             Assert.Throws<InvalidException>(() => Orario.isBisestile(-5));
             Assert.Throws<InvalidException>(() => new Orario.FusoOrario(15));
             Assert.Throws<InvalidException>(() => new Orario.FusoOrario(1, 60));
-            Assert.Equal(new Orario(2023, 2, 1, 1, 59, 59).Data, new DateTime(2023, 2, 1, 1, 59, 59).ToUniversalTime());
+            Assert.Equal(new DateTime(2023, 2, 1, 1, 59, 59, DateTimeKind.Utc), new Orario(2023, 2, 1, 1, 59, 59).Data);
+            Assert.Equal(new DateTime(2023, 2, 1, 0, 59, 59, DateTimeKind.Utc), new Orario(2023, 2, 1, 1, 59, 59, 0, new Orario.FusoOrario(1)).Data);
             Assert.True(Orario.isBisestile(2000));
             Assert.False(Orario.isBisestile(1900));
         }
@@ -66,6 +67,7 @@ namespace Zalmevo.Tests
             Assert.False(Orario.isOrario("2024-02-30 10:20:30.125", out d));
             Assert.False(Orario.isOrario("ieri", out d));
             Assert.False(Orario.isOrario("", out d));
+            Assert.False(Orario.isOrario("123456789012345678901", out d));
         }
 
         [Fact]
@@ -75,6 +77,10 @@ namespace Zalmevo.Tests
             Assert.Equal(21, tokyo.Ora);
             Assert.Equal(9, tokyo.Fusoorario.Ora);
             Assert.Equal(new DateTimeOffset(2024, 1, 1, 21, 0, 0, TimeSpan.FromHours(9)), tokyo.DataFusoOrario);
+            Assert.Equal(19, Orario.setFusoOrario(new Orario(2024, 1, 1, 12, 0, 0, 0, new Orario.FusoOrario(2)), "Asia/Tokyo").Ora);
+            Orario roma = Orario.setFusoOrario(new Orario(2024, 7, 1, 12), "Europe/Rome");
+            Assert.Equal(14, roma.Ora);
+            Assert.Equal(2, roma.Fusoorario.Ora);
             Assert.Equal(21, Orario.setFusoOrario(new DateTime(2024, 1, 1, 12, 0, 0, DateTimeKind.Utc), "Asia/Tokyo").Hour);
             Assert.Equal(-5, new Orario.FusoOrario("America/New_York").Ora);
             Assert.Throws<ArgumentNullException>(() => Orario.setFusoOrario(new Orario(), ""));

@@ -22,6 +22,7 @@ namespace Zalmevo.Tests
             Assert.Equal(2, s.Parole);
             s.Rimuovi("ciao ");
             Assert.True(s == new Scriba("mondo"));
+            Assert.Contains(new Scriba("mondo"), new System.Collections.Generic.HashSet<Scriba> { s });
             Assert.True(s != "ciao");
             s.Rimuovi(0, 2);
             Assert.Equal("ndo", s.Stringa);
@@ -30,6 +31,7 @@ namespace Zalmevo.Tests
 
             Assert.Equal(new[] { "a", "b", "c" }, Scriba.MultiLinea("a\r\nb\nc"));
             Assert.Equal("a\nb", Scriba.MultiLinea(new[] { "a", "b" }));
+            Assert.Equal("", Scriba.MultiLinea(new string[0]));
             Assert.Equal(new byte[] { 0x0a, 0xff }, Scriba.StringaToByteArray("0aFF"));
             Assert.Equal(0, Scriba.getNumeroParole(null));
             Assert.Throws<ArgumentNullException>(() => Scriba.MultiLinea(""));
@@ -76,6 +78,8 @@ namespace Zalmevo.Tests
             m.Insert(1, 2);
             Assert.False(l.Equals(m));
             Assert.Throws<ArgumentNullException>(() => m.Add(null, 4));
+            var n = new Lista<int, string> { "uno" };
+            Assert.Equal(new[] { 0 }, n.Chiavi);
 
             Assert.True(Lista.IsNullOrEmpty(new string[] { null, "" }));
             Assert.True(((string[])null).IsNullOrEmpty());

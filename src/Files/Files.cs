@@ -122,7 +122,7 @@ namespace Zalmevo.Files
                 if (percorso.Contains(Etichette.cSlash[0]))
                 {
                     string p = percorso.Substring(0, percorso.LastIndexOf(Etichette.cSlash[0]) - 1);
-                    Crea(p, true);
+                    Crea(p, interno);
                 }
                 Directory.CreateDirectory(percorso);
             }
@@ -340,7 +340,7 @@ namespace Zalmevo.Files
             return false;
         }
 
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => Percorso.GetHashCode();
     }
 
     #region Rollare
@@ -443,15 +443,13 @@ namespace Zalmevo.Files
         public long Dimensioni { get => Informazioni.Length; }
         public bool Esistente { get => File.Exists(Percorso.ToString()); }
         /// <summary>
-        /// Removes the leading dot. A file with no extension has an empty Extension, so
-        /// Substring(1) throws.
+        /// Removes the leading dot. A file with no extension has an empty one.
         /// </summary>
-        public string Estensione { get => Informazioni.Extension.Substring(1); }
+        public string Estensione { get => Informazioni.Extension.TrimStart(Etichette.cPunti[0]); }
         /// <summary>
-        /// Cuts at the last dot, so "a.b.txt" gives "a.b". A name with no dot makes LastIndexOf
-        /// return -1, and Substring throws.
+        /// Cuts at the last dot, so "a.b.txt" gives "a.b". A name with no dot stays whole.
         /// </summary>
-        public string Nome { get { string temp = Informazioni.Name; ; return temp.Substring(0, temp.LastIndexOf(Etichette.cPunti[0])); } }
+        public string Nome { get { string temp = Informazioni.Name; ; return Path.GetFileNameWithoutExtension(temp); } }
         public string NomeLogico { get => getNomeLogico(Nome, Estensione); }
         public Orario UltimoAccesso { get => new Orario(Informazioni.LastAccessTimeUtc); set { if (value == null) throw new ArgumentNullException(); Informazioni.LastAccessTimeUtc = value.Data.ToUniversalTime(); } }
         public Orario UltimaModifica { get => new Orario(Informazioni.LastWriteTimeUtc); set { if (value == null) throw new ArgumentNullException(); Informazioni.LastWriteTimeUtc = value.Data.ToUniversalTime(); } }
@@ -486,9 +484,11 @@ namespace Zalmevo.Files
                 throw new ArgumentNullException(nameof(percorso));
             if (!Percorso.isPercorso(percorso, out Percorso percorsoL))
                 throw new InvalidPathException(nameof(percorso));
-            if (!File.Exists(percorsoL.ToString()))
+            // Percorso reads a name without extension as a folder, so its trailing separator is dropped.
+            string sFile = percorsoL.ToString().TrimEnd(percorsoL.Separatore);
+            if (!File.Exists(sFile))
                 throw new FileNotFoundException();
-            Informazioni = new FileInfo(percorsoL.ToString());
+            Informazioni = new FileInfo(sFile);
         }
 
         public myFile(Percorsi.Percorso percorso) : this(percorso.ToString())
@@ -503,7 +503,7 @@ namespace Zalmevo.Files
             {
 
             }
-            if (!File.Exists(percorso.ToString()))
+            if (!File.Exists(file.FullName))
                 throw new FileNotFoundException();
             Informazioni = file;
         }
@@ -748,7 +748,7 @@ namespace Zalmevo.Files
             return false;
         }
 
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => Percorso.GetHashCode();
 
         /// <summary>
         /// The first line is the file name, and the full text content follows it.

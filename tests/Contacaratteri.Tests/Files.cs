@@ -69,12 +69,14 @@ namespace Zalmevo.Tests
             Assert.Equal(d + "uno/due/", due.Percorso.ToString());
             due.AggiungiFile("f", "txt", "ciao");
             due.AggiungiFiglia("sotto");
-            Assert.Equal(2, due.NumeroElementi);
+            System.IO.File.WriteAllText(d + "uno/due/LEGGIMI", "senza estensione");
+            Assert.Equal(3, due.NumeroElementi);
             Assert.Equal("uno", due.Padre.Nome);
             Assert.Equal("/", due.Root.Percorso.ToString());
 
             Cartella copia = due.Copia(d + "copia/");
             Assert.Equal("ciao", System.IO.File.ReadAllText(d + "copia/f.txt"));
+            Assert.Equal("senza estensione", System.IO.File.ReadAllText(d + "copia/LEGGIMI"));
             Assert.True(Directory.Exists(d + "copia/sotto"));
 
             Cartella altra = Cartella.Crea(d + "altra/");
@@ -84,15 +86,15 @@ namespace Zalmevo.Tests
             Assert.False(Directory.Exists(d + "altra"));
             Assert.Equal("mondo", System.IO.File.ReadAllText(d + "copia/g.txt"));
             Assert.True(Directory.Exists(d + "copia/figlia"));
-            Assert.Equal(new[] { "f.txt", "g.txt" }, copia.Files.Select(f => f.NomeLogico).OrderBy(n => n));
+            Assert.Equal(new[] { "LEGGIMI", "f.txt", "g.txt" }, copia.Files.Select(f => f.NomeLogico).OrderBy(n => n, System.StringComparer.Ordinal));
             string[] stampa = copia.Stampa().Split('\n').Select(r => r.TrimEnd('\r')).ToArray();
             Assert.Equal("copia:" + d + "copia/", stampa[0]);
             Assert.Equal(new[] { "figlia", "sotto" }, stampa[1].Substring("Directories:".Length).Split('|').OrderBy(n => n));
-            Assert.Equal(new[] { "f.txt", "g.txt" }, stampa[2].Substring("Files:".Length).Split('|').OrderBy(n => n));
+            Assert.Equal(new[] { "LEGGIMI", "f.txt", "g.txt" }, stampa[2].Substring("Files:".Length).Split('|').OrderBy(n => n, System.StringComparer.Ordinal));
 
             copia.Sposta(d + "mossa");
             Assert.False(Directory.Exists(d + "copia"));
-            Assert.Equal(4, copia.NumeroElementi);
+            Assert.Equal(5, copia.NumeroElementi);
             copia.Pulisci();
             Assert.Equal(0, copia.NumeroElementi);
             copia.Cancella();

@@ -90,11 +90,11 @@ namespace Zalmevo
             + sMessaggio[1] + Etichette.cPunti[0])
         { }
         /// <summary>
-        /// This reuses EmptyArrayException, so the text reads "&lt;name&gt;'s dictonary's array
-        /// Can't be empty."; only this overload also sets ParamName.
+        /// The text reads "&lt;name&gt;'s dictonary Can't be empty."; only this overload also sets
+        /// ParamName.
         /// </summary>
         public EmptyDictonaryException(string paramName) :
-            base(new EmptyArrayException(paramName + sMessaggio[0]).Message, paramName)
+            base(new EmptyException(paramName + sMessaggio[0]).Message, paramName)
         { }
     }
 

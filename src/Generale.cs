@@ -41,6 +41,7 @@ namespace Zalmevo
                 case "uint64":
                 case "numeric":
                 case "float":
+                case "single":
                 case "double":
                     return 0;
                 default:

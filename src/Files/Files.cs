@@ -499,10 +499,6 @@ namespace Zalmevo.Files
         {
             if (file == null)
                 throw new ArgumentNullException(nameof(file));
-            if (Percorso.isPercorso(file.FullName, out Percorso percorso))
-            {
-
-            }
             if (!File.Exists(file.FullName))
                 throw new FileNotFoundException();
             Informazioni = file;

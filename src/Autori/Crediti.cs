@@ -21,7 +21,7 @@ namespace Zalmevo.Autori {
             set {
 
                 lstAutori.Clear();
-                lstAutori.Add("Zalmevo");
+                lstAutori.Add(Etichette.sZalmevo);
 
                 for (int n = 0; n < value.Length; n++) {
                     if (!string.IsNullOrEmpty(value[n])) {
@@ -44,13 +44,13 @@ namespace Zalmevo.Autori {
         /// <summary>
         /// Percorso di localizzazione e denominazione logico di localizzazione del file di Crediti.
         /// </summary>
-        public static Percorso Percorso { get; } = new Percorso(Percorso.Programma.ToString() + myFile.getNomeLogico(sCrediti[0], "txt"));
+        public static Percorso Percorso { get; } = new Percorso(Percorso.Programma.ToString() + myFile.getNomeLogico(sCrediti[0], Etichette.TXT));
 
         /// <summary>
         /// Lista di Autori che hanno realizzato questo programma.
         /// </summary>
         private static List<string> lstAutori { get; } = new List<string> {
-                                                                                    "Zalmevo"
+                                                                                    Etichette.sZalmevo
                                                                                 };
         #endregion
 
@@ -64,7 +64,7 @@ namespace Zalmevo.Autori {
             /// Eccezione Default di RemoveZalmevoException ;-).
             /// </summary>
             public RemoveZalmevoException()
-                : base("Because Zalmevo " + ErroriStringhe.sMake[1].ToLower() + " " + ("This").ToLower() + " " + Etichette.sLibrary[0].ToLower() + Etichette.cVirgole[0] + " " + ("He").ToLower() + " " + ErroriStringhe.CanBe(false, ErroriStringhe.sRemove[1]).ToLower() + Etichette.cPunti[0]) { }
+                : base(ErroriStringhe.sBecause + " " + Etichette.sZalmevo + " " + ErroriStringhe.sMake[1].ToLower() + " " + ErroriStringhe.sThis.ToLower() + " " + Etichette.sLibrary[0].ToLower() + Etichette.cVirgole[0] + " " + ErroriStringhe.sHe.ToLower() + " " + ErroriStringhe.CanBe(false, ErroriStringhe.sRemove[1]).ToLower() + Etichette.cPunti[0]) { }
         }
 
         #endregion
@@ -91,14 +91,14 @@ namespace Zalmevo.Autori {
 
                 if (string.IsNullOrEmpty(autori[n])) {
                     lstAutori.RemoveAt(n);
-                } else if (autori[n] == "Zalmevo") {
+                } else if (autori[n] == Etichette.sZalmevo) {
                     trovato = true;
                 }
             }
 
             // This puts the name back at the end if it is absent, so it may not be first.
             if (!trovato) {
-                lstAutori.Add("Zalmevo");
+                lstAutori.Add(Etichette.sZalmevo);
             }
         }
 
@@ -135,7 +135,7 @@ namespace Zalmevo.Autori {
 
             if (autore < 0 || autore >= lstAutori.Count) {
                 throw new ArgumentOutOfRangeException("autore");
-            } else if (lstAutori[autore].ToLower() == "Zalmevo".ToLower()) {
+            } else if (lstAutori[autore].ToLower() == Etichette.sZalmevo.ToLower()) {
                 throw new RemoveZalmevoException();
             }
 
@@ -150,7 +150,7 @@ namespace Zalmevo.Autori {
         public static void Rimuovi(string autore) {
             // The protected name is matched case-insensitively, so "zalmevo" is refused too,
             // before any entry is touched.
-            if (autore.ToLower() == "Zalmevo".ToLower()) {
+            if (autore.ToLower() == Etichette.sZalmevo.ToLower()) {
                 throw new RemoveZalmevoException();
             }
 

@@ -24,7 +24,7 @@ namespace Zalmevo.Contacaratteri
             }
             catch (Exception ex)
             {
-                MessageBox.Show(Stringhe.sSegnalare + "\r\n" + ex.Message);
+                MessageBox.Show(Stringhe.sSegnalare + Etichette.sACapo + ex.Message);
                 SettaggioBase.SalvaErrore(ex, true);
             }
         }

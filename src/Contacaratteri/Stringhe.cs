@@ -28,7 +28,7 @@ namespace Zalmevo.Contacaratteri
         /// <summary>
         /// salva la traduzione
         /// </summary>
-        internal static void Salva(string lingua = "Italiano")
+        internal static void Salva(string lingua = eItaliano)
         {
             //controllo le variabili
             if (!string.IsNullOrEmpty(lingua))
@@ -52,7 +52,7 @@ namespace Zalmevo.Contacaratteri
         /// <summary>
         /// carica la traduzione
         /// </summary>
-        internal static void Carica(string lingua = "Italiano")
+        internal static void Carica(string lingua = eItaliano)
         {
             //controllo le variabili
             if (!string.IsNullOrEmpty(lingua))

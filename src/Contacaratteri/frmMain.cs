@@ -115,8 +115,8 @@ namespace Zalmevo.Contacaratteri
             txt.Clear();
             
             
-            openFile.Filter = myFile.StringaRicerca("txt", "");
-            saveFile.Filter = myFile.StringaRicerca("txt", "");
+            openFile.Filter = myFile.StringaRicerca(Etichette.TXT, "");
+            saveFile.Filter = myFile.StringaRicerca(Etichette.TXT, "");
 
 
             //traduzioni

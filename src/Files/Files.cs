@@ -349,7 +349,7 @@ namespace Zalmevo.Files
     /// </summary>
     public class DirectoryAlreadyExistException : ArgumentException
     {
-        public DirectoryAlreadyExistException(string paramName) : base(Etichette.sDirectory[0] + " already exist " + "In".ToLower() + " " + "This".ToLower() + " " + Etichette.sPath[0].ToLower() + Etichette.cPunti[0].ToString(), paramName)
+        public DirectoryAlreadyExistException(string paramName) : base(Etichette.sDirectory[0] + " " + ErroriStringhe.sExist + " " + ErroriStringhe.sIn.ToLower() + " " + ErroriStringhe.sThis.ToLower() + " " + Etichette.sPath[0].ToLower() + Etichette.cPunti[0].ToString(), paramName)
         {
             
         }
@@ -398,14 +398,14 @@ namespace Zalmevo.Files
     /// </summary>
     public class DirectoryHaveElementsException: ArgumentException
     {
-        public DirectoryHaveElementsException(int numero): base("This " + Etichette.sDirectory[0].ToLower() + " " + ErroriStringhe.sHave[0] + " " + numero + " elements" + Etichette.cPunti[0].ToString())
+        public DirectoryHaveElementsException(int numero): base("This " + Etichette.sDirectory[0].ToLower() + " " + ErroriStringhe.sHave[0] + " " + numero + " " + ErroriStringhe.sElements + Etichette.cPunti[0].ToString())
         {
 
         }
         public DirectoryHaveElementsException(Cartella cartella) : this(cartella.NumeroElementi)
         {
         }
-        public DirectoryHaveElementsException(int numero, string paramName) : base("This " + Etichette.sDirectory[0].ToLower() + " " + ErroriStringhe.sHave[0] + " " + numero + " elements" + Etichette.cPunti[0].ToString(), paramName)
+        public DirectoryHaveElementsException(int numero, string paramName) : base("This " + Etichette.sDirectory[0].ToLower() + " " + ErroriStringhe.sHave[0] + " " + numero + " " + ErroriStringhe.sElements + Etichette.cPunti[0].ToString(), paramName)
         {
 
         }
@@ -419,7 +419,7 @@ namespace Zalmevo.Files
     /// </summary>
     public class FileAlreadyExistException : ArgumentException
     {
-        public FileAlreadyExistException(string paramName) : base(Etichette.sFile[0] + " already exist " + "In".ToLower() + " " + "This".ToLower() + " " + Etichette.sPath[0].ToLower() + Etichette.cPunti[0].ToString(), paramName)
+        public FileAlreadyExistException(string paramName) : base(Etichette.sFile[0] + " " + ErroriStringhe.sExist + " " + ErroriStringhe.sIn.ToLower() + " " + ErroriStringhe.sThis.ToLower() + " " + Etichette.sPath[0].ToLower() + Etichette.cPunti[0].ToString(), paramName)
         {
 
         }

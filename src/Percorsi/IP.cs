@@ -85,14 +85,14 @@ namespace Zalmevo.Percorsi {
             {
                 if (Versione == Etichette.sIP[1])
                 {
-                    string local = "Local "+ Etichette.sNetwork[0].ToLower();
+                    string local = Etichette.sLocal + " " + Etichette.sNetwork[0].ToLower();
                     if (Elementi[0] == ReteLocale[1].Elementi[0])
                         return local;
                     if (Elementi[0] == ReteLocale[0].Elementi[0])
                         if (Elementi[1] == ReteLocale[0].Elementi[1])
                             return local;
                 }
-                return "Generic " + Versione + " " + Etichette.IPAdress;
+                return Etichette.sGeneric + " " + Versione + " " + Etichette.IPAdress;
             }
         }
         public IP(string[] elementi) => Elementi = elementi;
@@ -123,7 +123,7 @@ namespace Zalmevo.Percorsi {
             ip = null;
             if (!string.IsNullOrEmpty(Stringa))
             {
-                if (Stringa.Split(Etichette.cPunti[1])[0].ToLower() == "Localhost".ToLower())
+                if (Stringa.Split(Etichette.cPunti[1])[0].ToLower() == Etichette.sLocalHost.ToLower())
                 {
                     ip = IP.LocalHost;
                     return true;

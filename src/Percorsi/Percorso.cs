@@ -95,7 +95,7 @@ namespace Zalmevo.Percorsi {
 
         }
 
-        protected char cDisco = 'C';
+        protected char cDisco = sDiscoWindows;
 
         /// <summary>
         /// Restituisce il dirctory della cartella dove è collocato l'applicativo in esecuzione
@@ -105,7 +105,7 @@ namespace Zalmevo.Percorsi {
         /// <summary>
         /// Restituisce i percorsi delle cartelle standard dove vengono installati i programmi sul sistema locale
         /// </summary>
-        public static Percorso[] Programmi { get; } = new Percorso[] { new Percorso('C', new string[] { "Program Files" }), new Percorso('C', new string[] { "Program Files (x86)" }) };
+        public static Percorso[] Programmi { get; } = new Percorso[] { new Percorso(sDiscoWindows, new string[] { "Program Files" }), new Percorso(sDiscoWindows, new string[] { "Program Files (x86)" }) };
 
         /// <summary>
         /// Il disco di sistema, in 99.9% dei casi C
@@ -119,8 +119,8 @@ namespace Zalmevo.Percorsi {
         /// Inizializza un nuovo percorso con l'indirizzo specificato
         /// </summary>
         /// <param name="separatore">Il separatore da utilizzare</param>
-        public Percorso(char separatore = (char)0) {
-            if (separatore == ((char)0)) {
+        public Percorso(char separatore = Etichette.cVuoto) {
+            if (separatore == Etichette.cVuoto) {
                 separatore = Etichette.cSlash[0];
             }
             // A letter, digit or whitespace can't separate path segments, so it falls back to
@@ -208,7 +208,7 @@ namespace Zalmevo.Percorsi {
             } else {
 
 
-                char separatore = (char)0;
+                char separatore = Etichette.cVuoto;
 
 
                 if (Stringa.Contains(Etichette.cSlash[0]) || Stringa.Contains(Etichette.cSlash[1])) {
@@ -231,7 +231,7 @@ namespace Zalmevo.Percorsi {
                 if (Stringa == separatore.ToString()) {
                     percorso = new Percorso(separatore);
                     if(separatore == Etichette.cSlash[0]) {
-                        percorso.Disco = 'C';
+                        percorso.Disco = sDiscoWindows;
                     }
                     return true;
                 } else {
@@ -324,7 +324,7 @@ namespace Zalmevo.Percorsi {
                         
                         // The host is stored in normalized form: "localhost" in lower case, or the
                         // text produced by Url or IP. Any other host rejects the path.
-                        if (sTMP.ToLower() == "Localhost".ToLower()) {
+                        if (sTMP.ToLower() == Etichette.sLocalHost.ToLower()) {
                             PPath.Indirizzo = sTMP.ToLower();
                         } else {
                             if (Url.isUrl(sTMP, out Url uIP)) {
@@ -532,7 +532,7 @@ namespace Zalmevo.Percorsi {
         /// <param name="percorso">Il percorso da testare</param>
         static public bool isInterno(PercorsoRete percorso, Url terminale) {
             if (terminale == null) {
-                terminale = new Url("Localhost");
+                terminale = new Url(Etichette.sLocalHost);
             }
             if (percorso != null) {
                 // The host is compared with the URL text, ignoring case. A null Indirizzo throws
@@ -558,7 +558,7 @@ namespace Zalmevo.Percorsi {
                     if (pPath.Protocollo == Uri.UriSchemeFile) {
                         uscita = new Percorso(percorso.Disco, percorso.Cartelle, percorso.File, percorso.Estensione, percorso.Separatore);
                         return true;
-                    }else if(pPath.Indirizzo.ToLower() == "Localhost".ToLower() || pPath.Indirizzo == IP.LocalHost.ToString()){
+                    }else if(pPath.Indirizzo.ToLower() == Etichette.sLocalHost.ToLower() || pPath.Indirizzo == IP.LocalHost.ToString()){
                         uscita = new Percorso(percorso.Disco, percorso.Cartelle, percorso.File, percorso.Estensione, percorso.Separatore);
                         return true;
                     } else {
@@ -660,7 +660,7 @@ namespace Zalmevo.Percorsi {
         /// The new private static Disco hides the inherited member only inside this class. Code
         /// that calls Disco through a Percorso reference still reads cDisco.
         /// </summary>
-        static private new char Disco { get => (char)0; }
+        static private new char Disco { get => Etichette.cVuoto; }
 
         /// <summary>
         /// Restituisce o assegna l'indirizzo di riferimento
@@ -1001,7 +1001,7 @@ namespace Zalmevo.Percorsi {
                         // Url overload stores it in lower case. isInterno compares these strings
                         // in different ways.
                         if (ip == null) {
-                Indirizzo = "Localhost";
+                Indirizzo = Etichette.sLocalHost;
             } else Indirizzo = ip.ToString();
         }
         /// <summary>
@@ -1021,7 +1021,7 @@ namespace Zalmevo.Percorsi {
         public PercorsoRete(Url url, string[] cartelle = null, string nomefile = "", string estensione = "", string protocollo = null, int porta = 80, string[][] query = null, string[][] fragments = null, char separatore = '/', string utente = null, string password = null) : this(cartelle, nomefile, estensione, protocollo, porta, query, fragments, separatore, utente, password) {
 
             if (url == null) {
-                Indirizzo = "Localhost".ToLower();
+                Indirizzo = Etichette.sLocalHost.ToLower();
             } else Indirizzo = url.ToString();
 
         }

@@ -18,9 +18,9 @@ namespace Zalmevo.Percorsi
     /// <summary> Determina se il percorso di analisi sia effettivamente un percorso </summary>
     public class PhishingAttemptException : ArgumentException
     {
-        public PhishingAttemptException() : base("Probably This " + ErroriStringhe.sBe[1].ToLower() + " " + ErroriStringhe.sA[0].ToLower() + " phishing attempt" + Etichette.cPunti[0])
+        public PhishingAttemptException() : base(ErroriStringhe.sProbably + " " + ErroriStringhe.sThis + " " + ErroriStringhe.sBe[1].ToLower() + " " + ErroriStringhe.sA[0].ToLower() + " " + ErroriStringhe.sPhishing + Etichette.cPunti[0])
         { }
-        public PhishingAttemptException(string paramName) : base("Probably " + paramName + " " + ErroriStringhe.sBe[1].ToLower() + " " + ErroriStringhe.sA[0].ToLower() + " phishing attempt" + Etichette.cPunti[0], paramName)
+        public PhishingAttemptException(string paramName) : base(ErroriStringhe.sProbably + " " + paramName + " " + ErroriStringhe.sBe[1].ToLower() + " " + ErroriStringhe.sA[0].ToLower() + " " + ErroriStringhe.sPhishing + Etichette.cPunti[0], paramName)
         { }
     }
 }

@@ -50,7 +50,7 @@ namespace Zalmevo.Percorsi
                 // instead of throwing. Dominio must be set before Estensione for this check to see
                 // it.
                 if (Dominio.Length == 1)
-                    if (Dominio[0] == "Localhost".ToLower())
+                    if (Dominio[0] == Etichette.sLocalHost.ToLower())
                         return;
                 if (string.IsNullOrEmpty(value))
                     throw new ArgumentNullException();
@@ -103,7 +103,7 @@ namespace Zalmevo.Percorsi
                 if (IP.IsIP(Stringa, out IP iPAddress))
                     if (iPAddress.Equals(IP.LocalHost))
                     {
-                        url = new Url(new string[] { "Localhost".ToLower() }, string.Empty);
+                        url = new Url(new string[] { Etichette.sLocalHost.ToLower() }, string.Empty);
                         return true;
                     }
                     else
@@ -144,7 +144,7 @@ namespace Zalmevo.Percorsi
         public override string ToString()
         {
             if (Dominio.Length == 1)
-                if (Dominio[0] == "Localhost".ToLower())
+                if (Dominio[0] == Etichette.sLocalHost.ToLower())
                     return Dominio[0];
             StringBuilder sb = new StringBuilder(WWW + Etichette.cPunti[0].ToString());
             foreach (string i in Dominio)

@@ -78,7 +78,7 @@ namespace Zalmevo
         /// <summary>
         /// Builds "Fatal error", with the second word lowercased.
         /// </summary>
-        public static string sFatalError => Zalmevo.ErroriStringhe.sFatal + " " + sError[0].ToLower();
+        public static string sFatalError => ErroriStringhe.sFatal + " " + sError[0].ToLower();
 
         #endregion
         #region Metodi

@@ -9,18 +9,18 @@ namespace Zalmevo
     public class ActionFailedException : Exception
     {
         public ActionFailedException(string azione) :
-            base(azione + " " + Zalmevo.ErroriStringhe.sFail[1].ToLower()
+            base(azione + " " + ErroriStringhe.sFail[1].ToLower()
                 + Etichette.cPunti[0])
         { }
         public ActionFailedException(string azione, string motivo) :
-            base(azione + " " + Zalmevo.ErroriStringhe.sFail[1].ToLower() + " "
+            base(azione + " " + ErroriStringhe.sFail[1].ToLower() + " "
                 + ErroriStringhe.sBecause.ToLower() + " " + motivo + Etichette.cPunti[0])
         { }
         /// <summary>
         /// When the reason is an exception, only its Message is used and no final period is added.
         /// </summary>
         public ActionFailedException(string azione, Exception motivo) :
-            base(azione + " " + Zalmevo.ErroriStringhe.sFail[1].ToLower() + " "
+            base(azione + " " + ErroriStringhe.sFail[1].ToLower() + " "
                 + ErroriStringhe.sBecause.ToLower() + " " + motivo.Message)
         { }
     }
@@ -29,8 +29,8 @@ namespace Zalmevo
     {
         protected static string[] sMessaggio => new string[]
         {
-            Zalmevo.ErroriStringhe.sBe[1].ToLower() + " " + Zalmevo.ErroriStringhe.sDifferent.ToLower() + " "
-                + Zalmevo.ErroriStringhe.sFrom.ToLower(),
+            ErroriStringhe.sBe[1].ToLower() + " " + ErroriStringhe.sDifferent.ToLower() + " "
+                + ErroriStringhe.sFrom.ToLower(),
             Etichette.sValue[0].ToLower()
         };
 
@@ -49,7 +49,7 @@ namespace Zalmevo
         /// <summary>
         /// The message is built once, when the type is first used: "Can't be empty".
         /// </summary>
-        protected static string sMessaggio { get; } = ErroriStringhe.CanBe(false,Zalmevo.ErroriStringhe.sEmpty);
+        protected static string sMessaggio { get; } = ErroriStringhe.CanBe(false,ErroriStringhe.sEmpty);
 
         public EmptyException() : base("This " + sMessaggio + Etichette.cPunti[0]) { }
         public EmptyException(string paramName) :
@@ -60,9 +60,9 @@ namespace Zalmevo
     {
         private static string[] sMessaggio { get; } =
         {
-            Etichette.Apostrofo("",Zalmevo.ErroriStringhe.sLettera[0].ToString().ToLower()) + " "
+            Etichette.Apostrofo("",ErroriStringhe.sLettera[0].ToString().ToLower()) + " "
                 + Etichette.sArray[0].ToLower(),
-            Zalmevo.ErroriStringhe.CanBe(false,Zalmevo.ErroriStringhe.sEmpty)
+            ErroriStringhe.CanBe(false,ErroriStringhe.sEmpty)
         };
 
         public EmptyArrayException() : base("This " + Etichette.sArray[0].ToLower() + " "
@@ -81,9 +81,9 @@ namespace Zalmevo
     {
         private static string[] sMessaggio { get; } =
         {
-            Etichette.Apostrofo("",Zalmevo.ErroriStringhe.sLettera[0].ToString().ToLower()) + " "
+            Etichette.Apostrofo("",ErroriStringhe.sLettera[0].ToString().ToLower()) + " "
                 + Etichette.sDictonary[0].ToLower(),
-            Zalmevo.ErroriStringhe.CanBe(false,Zalmevo.ErroriStringhe.sEmpty)
+            ErroriStringhe.CanBe(false,ErroriStringhe.sEmpty)
         };
 
         public EmptyDictonaryException() : base("This " + Etichette.sDictonary[0].ToLower() + " "
@@ -102,9 +102,9 @@ namespace Zalmevo
     {
         private static string[] sMessaggio { get; } =
         {
-            Etichette.Apostrofo("",Zalmevo.ErroriStringhe.sLettera[0].ToString().ToLower()) + " "
+            Etichette.Apostrofo("",ErroriStringhe.sLettera[0].ToString().ToLower()) + " "
                 + Etichette.sList[0].ToLower(),
-            Zalmevo.ErroriStringhe.CanBe(false,Zalmevo.ErroriStringhe.sEmpty)
+            ErroriStringhe.CanBe(false,ErroriStringhe.sEmpty)
         };
 
         public EmptyListException() : base("This " + Etichette.sList[0].ToLower() + " "
@@ -132,13 +132,13 @@ namespace Zalmevo
     public class InvalidException : ArgumentException
     {
         private static string sMessaggio =>
-            Zalmevo.ErroriStringhe.Is(false, Zalmevo.ErroriStringhe.sValid);
+            ErroriStringhe.Is(false, ErroriStringhe.sValid);
 
         /// <summary>
         /// This gives "This Isn't a valid &lt;type&gt; value."; Is already inserts the article.
         /// </summary>
         public InvalidException(string typeName) :
-            base("This " + Zalmevo.ErroriStringhe.Is(false, Zalmevo.ErroriStringhe.sValid) + " " + typeName + " "
+            base("This " + ErroriStringhe.Is(false, ErroriStringhe.sValid) + " " + typeName + " "
                 + Etichette.sValue[0].ToLower() + Etichette.cPunti[0])
         { }
         public InvalidException(Type paramType) :
@@ -160,7 +160,7 @@ namespace Zalmevo
     public class InsufficientValuesException : ArgumentException
     {
         private static string sMessaggio =>
-            Zalmevo.ErroriStringhe.sInsufficient + " " + Etichette.sValue[1].ToLower();
+            ErroriStringhe.sInsufficient + " " + Etichette.sValue[1].ToLower();
 
         /// <summary>
         /// The message has no final period.
@@ -175,9 +175,9 @@ namespace Zalmevo
     {
         private static string[] sMessaggio => new string[]
             {
-                "There " + Zalmevo.ErroriStringhe.sBe[2].ToLower() + " "
-                    + Zalmevo.ErroriStringhe.sMore.ToLower(),
-                Zalmevo.ErroriStringhe.sThen.ToLower() + " " + Zalmevo.ErroriStringhe.sThat.ToLower()
+                "There " + ErroriStringhe.sBe[2].ToLower() + " "
+                    + ErroriStringhe.sMore.ToLower(),
+                ErroriStringhe.sThen.ToLower() + " " + ErroriStringhe.sThat.ToLower()
             };
 
 
@@ -192,7 +192,7 @@ namespace Zalmevo
     public class NegativeException : ArgumentException
     {
         private static string sMessaggio =>
-            ErroriStringhe.CanBe(false,Zalmevo.ErroriStringhe.sNegative).ToLower();
+            ErroriStringhe.CanBe(false,ErroriStringhe.sNegative).ToLower();
 
         /// <summary>
         /// The message has no final period; for example "This can't be negative".
@@ -207,8 +207,8 @@ namespace Zalmevo
     public class NoInternetException : Exception
     {
         public NoInternetException() : base(
-            Zalmevo.ErroriStringhe.sNo[0] + " " + Etichette.sInternet.ToLower()
-                + " " + Etichette.sConnetion[0].ToLower() + " " + Zalmevo.ErroriStringhe.sDetect[1]
+            ErroriStringhe.sNo[0] + " " + Etichette.sInternet.ToLower()
+                + " " + Etichette.sConnetion[0].ToLower() + " " + ErroriStringhe.sDetect[1]
                 + Etichette.cPunti[0])
         { }
     }
@@ -216,7 +216,7 @@ namespace Zalmevo
     public class NotFoundException : ArgumentException
     {
         private static string sMessaggio =>
-            Zalmevo.ErroriStringhe.sNo[1].ToLower() + " " + Zalmevo.ErroriStringhe.sFind[1].ToLower();
+            ErroriStringhe.sNo[1].ToLower() + " " + ErroriStringhe.sFind[1].ToLower();
 
         public NotFoundException(string typeName) :
             base(typeName + " " + sMessaggio)
@@ -238,7 +238,7 @@ namespace Zalmevo
     public class NotInsideException : ArgumentException
     {
         private static string sMessaggio =>
-            Zalmevo.ErroriStringhe.sBe[2].ToLower() + " " + Zalmevo.ErroriStringhe.sNo[1].ToLower() + " " + Zalmevo.ErroriStringhe.sInside[0].ToLower();
+            ErroriStringhe.sBe[2].ToLower() + " " + ErroriStringhe.sNo[1].ToLower() + " " + ErroriStringhe.sInside[0].ToLower();
 
         /// <summary>
         /// Both arguments are dereferenced, so a null dove throws NullReferenceException while the
@@ -254,9 +254,9 @@ namespace Zalmevo
     {
         private static string[] sMessaggio => new string[]
             {
-                Zalmevo.ErroriStringhe.sNo[1].ToLower() + " " + Zalmevo.ErroriStringhe.sSet[0].ToLower(),
-                Zalmevo.ErroriStringhe.At(Zalmevo.ErroriStringhe.sLeast),
-                Zalmevo.ErroriStringhe.Is(false, Zalmevo.ErroriStringhe.sSet[2]).ToLower()
+                ErroriStringhe.sNo[1].ToLower() + " " + ErroriStringhe.sSet[0].ToLower(),
+                ErroriStringhe.At(ErroriStringhe.sLeast),
+                ErroriStringhe.Is(false, ErroriStringhe.sSet[2]).ToLower()
             };
 
         public NotSetException() : base("This " + sMessaggio[0] + Etichette.cPunti[0]) { }
@@ -284,13 +284,13 @@ namespace Zalmevo
     {
         private static string[] sMessaggio => new string[]
             {
-                "There " + Zalmevo.ErroriStringhe.sBe[1].ToLower(),
-                Zalmevo.ErroriStringhe.sNo[0].ToLower(),
-                Zalmevo.ErroriStringhe.sTo.ToLower() + " " + Zalmevo.ErroriStringhe.sSet[0].ToLower()
+                "There " + ErroriStringhe.sBe[1].ToLower(),
+                ErroriStringhe.sNo[0].ToLower(),
+                ErroriStringhe.sTo.ToLower() + " " + ErroriStringhe.sSet[0].ToLower()
             };
 
         public NullToSetException() :
-            base(sMessaggio[0] + " " + Zalmevo.ErroriStringhe.sNothing.ToLower() + " " + sMessaggio[2])
+            base(sMessaggio[0] + " " + ErroriStringhe.sNothing.ToLower() + " " + sMessaggio[2])
         { }
         /// <summary>
         /// The parameter name is lowercased in the message but passed unchanged as ParamName.

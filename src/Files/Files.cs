@@ -449,7 +449,7 @@ namespace Zalmevo.Files
         /// <summary>
         /// Cuts at the last dot, so "a.b.txt" gives "a.b". A name with no dot stays whole.
         /// </summary>
-        public string Nome { get { string temp = Informazioni.Name; ; return Path.GetFileNameWithoutExtension(temp); } }
+        public string Nome { get => Path.GetFileNameWithoutExtension(Informazioni.Name); }
         public string NomeLogico { get => getNomeLogico(Nome, Estensione); }
         public Orario UltimoAccesso { get => new Orario(Informazioni.LastAccessTimeUtc); set { if (value == null) throw new ArgumentNullException(); Informazioni.LastAccessTimeUtc = value.Data.ToUniversalTime(); } }
         public Orario UltimaModifica { get => new Orario(Informazioni.LastWriteTimeUtc); set { if (value == null) throw new ArgumentNullException(); Informazioni.LastWriteTimeUtc = value.Data.ToUniversalTime(); } }
@@ -467,13 +467,7 @@ namespace Zalmevo.Files
                 p.Estensione = Estensione;
                 if (Percorso.isPercorso(Informazioni.FullName, out Percorso temp))
                     if (!Percorso.isInterno(Informazioni.FullName, ""))
-                    {
-                        List<string> cs = new List<string>();
-                        foreach (string i in temp.Cartelle)
-                            cs.Add(i);
-                        p.Cartelle = cs.ToArray();
-                        cs.Clear();
-                    }
+                        p.Cartelle = temp.Cartelle;
                 return p;
             }
         }
@@ -694,16 +688,14 @@ namespace Zalmevo.Files
 
         public static bool Esiste(Percorso percorso)
         {
-            myFile z;
-            return Esiste(percorso, out z);
+            return Esiste(percorso, out _);
         }
 
         public static bool Esiste(Percorso percorso, out myFile file) => Esiste(percorso.ToString(), out file);
 
         public static bool Esiste(string percorso)
         {
-            myFile z;
-            return Esiste(percorso, out z);
+            return Esiste(percorso, out _);
         }
 
         /// <summary>

@@ -141,7 +141,7 @@ namespace Zalmevo.Percorsi {
                         {
                             case 4:
                                 foreach (var elemento in Elementi)
-                                    if (!int.TryParse(elemento, out int num))
+                                    if (!int.TryParse(elemento, out _))
                                         return false;
                                 break;
                             default:
@@ -156,7 +156,6 @@ namespace Zalmevo.Percorsi {
                         if (Elementi.Length == 6)
                             foreach (var elemento in Elementi)
                             {
-                                int Lunghezza = elemento.Length;
                                 foreach (var Carattere in elemento)
                                 {
                                     if (Char.IsWhiteSpace(Carattere))

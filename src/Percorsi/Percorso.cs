@@ -189,7 +189,7 @@ namespace Zalmevo.Percorsi {
         /// </summary>
         /// <param name="Stringa">La stringa da valutare</param>
         static public bool isPercorso(string Stringa) {
-            return isPercorso(Stringa, out Percorso sPath);
+            return isPercorso(Stringa, out _);
 
         }
 
@@ -708,7 +708,7 @@ namespace Zalmevo.Percorsi {
                         if (!s.IsNullOrEmpty()) {
                             // Spaces are removed from both key and value. Every non-empty pair
                             // needs at least two elements, or s[1] throws.
-                            lst.Add(new string[] { s[0].Replace(' '.ToString(), ""), s[1].Replace(' '.ToString(), "") });
+                            lst.Add(new string[] { s[0].Replace(" ", ""), s[1].Replace(" ", "") });
                         }
                     }
 
@@ -735,7 +735,7 @@ namespace Zalmevo.Percorsi {
                     List<string[]> lst = new List<string[]>();
                     foreach (string[] s in value) {
                         if (!s.IsNullOrEmpty()) {
-                            lst.Add(s.Take(2).Select(x => x.Replace(' '.ToString(), "")).ToArray());
+                            lst.Add(s.Take(2).Select(x => x.Replace(" ", "")).ToArray());
                         }
                     }
 
@@ -926,7 +926,6 @@ namespace Zalmevo.Percorsi {
                 }
             }
             Cartelle = cartelle.ToArray();
-            cartelle.Clear();//reset
 
             if (!String.IsNullOrEmpty(vFile[0])) {
                 File = vFile[0];
@@ -947,7 +946,6 @@ namespace Zalmevo.Percorsi {
                     }
                 }
                 this.Query = par.ToArray();
-                par.Clear();
             }
 
             if (!String.IsNullOrEmpty(uri.Fragment)) {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using System.Net.Sockets;
 using Zalmevo.Variabili;
-using Zalmevo.Percorsi;
 
 namespace Zalmevo.Percorsi
 {
@@ -89,7 +87,7 @@ namespace Zalmevo.Percorsi
 
         public static bool isUrl(string Stringa)
         {
-            return isUrl(Stringa, out Url url);
+            return isUrl(Stringa, out _);
         }
         /// <summary>
         /// An IP string is accepted only when it equals IP.LocalHost, and then maps to "localhost".

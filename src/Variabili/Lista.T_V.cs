@@ -322,7 +322,7 @@ namespace Zalmevo.Variabili
             for (int i = 0; i < count; i++)
             {
                 // Each line is key, separator, element; no newline after the last one.
-                objStringa.Append(lstChiavi[i] + Zalmevo.Etichette.cPunti[1].ToString() + lstElementi[i]);
+                objStringa.Append(lstChiavi[i] + Etichette.cPunti[1].ToString() + lstElementi[i]);
                 if (i < lstElementi.Count - 1)
                 {
                     objStringa.AppendLine();

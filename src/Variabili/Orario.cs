@@ -452,7 +452,6 @@ namespace Zalmevo.Variabili
             {
                 get
                 {
-                    var zone  = ZoneGeografiche;
                     foreach (var zona in ZoneGeografiche)
                         if (Differenza.Equals(zona.BaseUtcOffset))
                             return zona;

@@ -127,7 +127,7 @@ namespace Zalmevo.Variabili
         {
             if (string.IsNullOrEmpty(testo))
                 throw new ArgumentNullException("testo");
-            return testo.Replace('\r'.ToString(), "").Split('\n');
+            return testo.Replace("\r", "").Split('\n');
         }
         public static string MultiLinea(string[] testo)
         {

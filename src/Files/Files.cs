@@ -184,12 +184,12 @@ namespace Zalmevo.Files
                 throw new ArgumentNullException(nameof(percorso));
             if (Directory.Exists(percorso.ToString()))
                 throw new DirectoryAlreadyExistException(nameof(percorso));
-            Cartella carrr = Crea(percorso);
+            Cartella destinazione = Crea(percorso);
             foreach (Cartella i in Figlie)
-                i.Copia(carrr.Percorso + i.Nome + carrr.Percorso.Separatore);
+                i.Copia(destinazione.Percorso + i.Nome + destinazione.Percorso.Separatore);
             foreach (myFile i in Files)
-                i.Copia(carrr.Percorso + i.NomeLogico);
-            return carrr;
+                i.Copia(destinazione.Percorso + i.NomeLogico);
+            return destinazione;
         }
 
         public void Sposta(string percorso)
@@ -292,30 +292,30 @@ namespace Zalmevo.Files
         {
             StringBuilder sb = new StringBuilder(this.Nome + Etichette.cPunti[1].ToString() + Percorso?.ToString());
             {
-                Cartella[] ccc = Figlie;
-                int f = ccc.Length;
+                Cartella[] elementi = Figlie;
+                int f = elementi.Length;
                 if (f > 0)
                 {
                     sb.AppendLine();
                     sb.Append(Etichette.sDirectory[1] + Etichette.cPunti[1].ToString());
                     for (int i = 0; i < f; i++)
                     {
-                        sb.Append(ccc[i].Nome);
+                        sb.Append(elementi[i].Nome);
                         if (i < f - 1)
                             sb.Append(Etichette.cSlash[2]);
                     }
                 }
             }
             {
-                myFile[] ccc = Files;
-                int f = ccc.Length;
+                myFile[] elementi = Files;
+                int f = elementi.Length;
                 if (f > 0)
                 {
                     sb.AppendLine();
                     sb.Append(Etichette.sFile[1] + Etichette.cPunti[1].ToString());
                     for (int i = 0; i < f; i++)
                     {
-                        sb.Append(ccc[i].NomeLogico);
+                        sb.Append(elementi[i].NomeLogico);
                         if (i < f - 1)
                             sb.Append(Etichette.cSlash[2]);
                     }

@@ -18,21 +18,21 @@ namespace Zalmevo.Percorsi {
                     throw new InvalidException("Elementi");
                 if (value.Length < 6)
                 {
-                    string[] ok2 = new string[4];
+                    string[] vIPv4 = new string[4];
                     for (int conta = 0; conta < 4; conta++)
                         if (int.TryParse(value[conta], out int risultato))
                         {
                             if (risultato < 0 || risultato > 255)
                                 throw new InvalidException("Elementi");
-                            ok2[conta] = risultato.ToString();
+                            vIPv4[conta] = risultato.ToString();
                         }
                         else
                             throw new InvalidException("Elementi");
-                    sElementi = ok2;
+                    sElementi = vIPv4;
                 }
                 else
                 {
-                    string[] ok6 = new string[6];
+                    string[] vIPv6 = new string[6];
                     for (int conta = 0; conta < 6; conta++)
                     {
                         int Lunghezza = value[conta].Length;
@@ -61,9 +61,9 @@ namespace Zalmevo.Percorsi {
                                     }
                                 }
                             }
-                        ok6[conta] = value[conta];
+                        vIPv6[conta] = value[conta];
                     }
-                    sElementi = ok6;
+                    sElementi = vIPv6;
                 }
             }
         }
@@ -175,8 +175,8 @@ namespace Zalmevo.Percorsi {
         {
             List<IP> Ips = new List<IP>();
             foreach (var ip in Dns.GetHostEntry(Dns.GetHostName()).AddressList)
-                if (IsIP(ip.ToString(), out IP finto))
-                    Ips.Add(finto);
+                if (IsIP(ip.ToString(), out IP indirizzo))
+                    Ips.Add(indirizzo);
             return Ips.ToArray();
         }
         /// <summary>
@@ -236,16 +236,16 @@ namespace Zalmevo.Percorsi {
         /// </returns>
         public override string ToString()
         {
-            char Carat = Etichette.cPunti[0];
+            char Separatore = Etichette.cPunti[0];
             if (Versione == Etichette.sIP[2])
-                Carat = Etichette.cPunti[1];
+                Separatore = Etichette.cPunti[1];
             StringBuilder Builder = new StringBuilder();
             int Lunghezza = Elementi.Length;
             for (int conta = 0; conta < Lunghezza; conta++)
             {
                 Builder.Append(Elementi[conta]);
                 if (conta < Lunghezza - 1)
-                    Builder.Append(Carat);
+                    Builder.Append(Separatore);
             }
             return Builder.ToString();
         }

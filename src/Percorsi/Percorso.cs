@@ -162,12 +162,12 @@ namespace Zalmevo.Percorsi {
         public Percorso(string percorso) {
             // The text is parsed into a temporary object and only its local fields are copied.
             // Network fields are lost when the text is a network path.
-            if (isPercorso(percorso, out Percorso sPath)) {
-                Disco = sPath.Disco;
-                Cartelle = sPath.Cartelle;
-                File = sPath.File;
-                Estensione = sPath.Estensione;
-                Separatore = sPath.Separatore;
+            if (isPercorso(percorso, out Percorso letto)) {
+                Disco = letto.Disco;
+                Cartelle = letto.Cartelle;
+                File = letto.File;
+                Estensione = letto.Estensione;
+                Separatore = letto.Separatore;
             } else throw new InvalidException("sPath", "percorso");
         }
 
@@ -201,7 +201,7 @@ namespace Zalmevo.Percorsi {
         /// <param name="percorso">Se il test è positivo il percorso corrispondente</param>
         static public bool isPercorso(string Stringa, out Percorso percorso) {
             // percorso is set to null first, so every false return leaves the out value null. The
-            // early returns at 234 and 237 depend on this.
+            // early returns below depend on this.
             percorso = null;
             if (String.IsNullOrEmpty(Stringa)) {
                 return false;
@@ -272,37 +272,37 @@ namespace Zalmevo.Percorsi {
                     }
 
                     if (percorso is PercorsoRete) {
-                        PercorsoRete PPath = (PercorsoRete)percorso;
+                        PercorsoRete rete = (PercorsoRete)percorso;
                         // Skips the two leading separators, so the host part starts at index 0.
                         Stringa = Stringa.Substring(2);
 
                         // Only the text before the first separator can hold credentials, host and
                         // port.
-                        string sTMP = Stringa.Split(separatore)[0];
-                        if (sTMP.Contains(Etichette.cPunteggiaturaExtra[1])) {
+                        string sHost = Stringa.Split(separatore)[0];
+                        if (sHost.Contains(Etichette.cPunteggiaturaExtra[1])) {
                             // Only the first two pieces around cPunteggiaturaExtra[1] are used:
                             // the user data before it and the host after it.
-                            string[] sUTPSW = sTMP.Split(Etichette.cPunteggiaturaExtra[1]);
-                            string[] sDUTPSW = sUTPSW[0].Split(Etichette.cPunti[0]);
+                            string[] vCredenzialiHost = sHost.Split(Etichette.cPunteggiaturaExtra[1]);
+                            string[] vCredenziali = vCredenzialiHost[0].Split(Etichette.cPunti[0]);
                             // A user name that is itself a URL rejects the whole text, so a host
                             // can't be hidden in the credentials.
-                            if (Url.isUrl(sDUTPSW[0])) {
+                            if (Url.isUrl(vCredenziali[0])) {
                                 percorso = null;
                                 return false;
                             }
-                            PPath.Utente = sDUTPSW[0];
-                            if (sDUTPSW.Length > 1) {
-                                PPath.Password =  sDUTPSW[1];
+                            rete.Utente = vCredenziali[0];
+                            if (vCredenziali.Length > 1) {
+                                rete.Password =  vCredenziali[1];
                             }
-                            sTMP = sUTPSW[1];
+                            sHost = vCredenzialiHost[1];
                         }
                         // A cPunti[1] left in the host part must be followed by a whole number, or
                         // the text is rejected. For "host" followed by the mark and "8080", Porta
-                        // becomes 8080 and sTMP keeps only "host".
-                        if (sTMP.Contains(Etichette.cPunti[1])) {
-                            if (int.TryParse(sTMP.Split(Etichette.cPunti[1])[1], out int iP)) {
-                                PPath.Porta = iP;
-                                sTMP = sTMP.Split(Etichette.cPunti[1])[0];
+                        // becomes 8080 and sHost keeps only "host".
+                        if (sHost.Contains(Etichette.cPunti[1])) {
+                            if (int.TryParse(sHost.Split(Etichette.cPunti[1])[1], out int porta)) {
+                                rete.Porta = porta;
+                                sHost = sHost.Split(Etichette.cPunti[1])[0];
                             }else {
                                 percorso = null;
                                 return false;
@@ -311,11 +311,11 @@ namespace Zalmevo.Percorsi {
                             // With no explicit port, a known protocol takes its port from
                             // PorteStandard. An unknown protocol, or no protocol, leaves Porta at
                             // 0.
-                            if (!String.IsNullOrEmpty(PPath.Protocollo)) {
+                            if (!String.IsNullOrEmpty(rete.Protocollo)) {
                                 foreach (KeyValuePair<string, int> p in PercorsoRete.PorteStandard) {
-                                    if (PPath.Protocollo == p.Key) {
-                                        PPath.Porta = p.Value;
-                                        percorso = PPath;
+                                    if (rete.Protocollo == p.Key) {
+                                        rete.Porta = p.Value;
+                                        percorso = rete;
                                         break;
                                     }
                                 }
@@ -324,14 +324,14 @@ namespace Zalmevo.Percorsi {
                         
                         // The host is stored in normalized form: "localhost" in lower case, or the
                         // text produced by Url or IP. Any other host rejects the path.
-                        if (sTMP.ToLower() == Etichette.sLocalHost.ToLower()) {
-                            PPath.Indirizzo = sTMP.ToLower();
+                        if (sHost.ToLower() == Etichette.sLocalHost.ToLower()) {
+                            rete.Indirizzo = sHost.ToLower();
                         } else {
-                            if (Url.isUrl(sTMP, out Url uIP)) {
-                                PPath.Indirizzo = uIP.ToString();
-                            } else if (IP.IsIP(sTMP, out IP ipIndirizzo)) {
+                            if (Url.isUrl(sHost, out Url url)) {
+                                rete.Indirizzo = url.ToString();
+                            } else if (IP.IsIP(sHost, out IP ipIndirizzo)) {
 
-                                PPath.Indirizzo = ipIndirizzo.ToString();
+                                rete.Indirizzo = ipIndirizzo.ToString();
                             } else {
                                 percorso = null;
                                 return false;
@@ -358,50 +358,50 @@ namespace Zalmevo.Percorsi {
                     } else {
                         Stringa = Stringa.Substring(1);
 
-                        string[] vFRAMGMENT = new string[3];//0 percorso --- 1 parametri --- 2 fragments
+                        string[] vParti = new string[3];//0 percorso --- 1 parametri --- 2 fragments
 
                         // Only a network path has a query or fragment; a local path keeps the whole text.
-                        vFRAMGMENT[0] = percorso is PercorsoRete ? Stringa.Split(Etichette.cPunti[3])[0] : Stringa;
+                        vParti[0] = percorso is PercorsoRete ? Stringa.Split(Etichette.cPunti[3])[0] : Stringa;
                         // A cPunteggiaturaExtra[4] counts as a fragment start only in the last
                         // segment; in earlier segments it stays part of the folder names.
-                        if (percorso is PercorsoRete && vFRAMGMENT[0].Split(separatore).Last().Contains(Etichette.cPunteggiaturaExtra[4])) {
-                            vFRAMGMENT[0] = vFRAMGMENT[0].Substring(0, vFRAMGMENT[0].LastIndexOf(Etichette.cPunteggiaturaExtra[4]));
+                        if (percorso is PercorsoRete && vParti[0].Split(separatore).Last().Contains(Etichette.cPunteggiaturaExtra[4])) {
+                            vParti[0] = vParti[0].Substring(0, vParti[0].LastIndexOf(Etichette.cPunteggiaturaExtra[4]));
                         }
 
-                        // Removing the leading vFRAMGMENT[0] leaves only the query and fragment tail.
-                        Stringa = Stringa.Substring(vFRAMGMENT[0].Length);
+                        // Removing the leading vParti[0] leaves only the query and fragment tail.
+                        Stringa = Stringa.Substring(vParti[0].Length);
 
                         // The query is the text after the first cPunti[3], cut short at a fragment
                         // mark if one follows.
                         if (Stringa.Contains(Etichette.cPunti[3])) {
-                            vFRAMGMENT[1] = Stringa.Split(Etichette.cPunti[3])[1];
-                            vFRAMGMENT[1] = vFRAMGMENT[1].Split(Etichette.cPunteggiaturaExtra[4])[0];
+                            vParti[1] = Stringa.Split(Etichette.cPunti[3])[1];
+                            vParti[1] = vParti[1].Split(Etichette.cPunteggiaturaExtra[4])[0];
 
-                            Stringa = Stringa.Remove(Stringa.IndexOf(Etichette.cPunti[3]) + 1, vFRAMGMENT[1].Length);
+                            Stringa = Stringa.Remove(Stringa.IndexOf(Etichette.cPunti[3]) + 1, vParti[1].Length);
 
                         }
                         // Split(...)[1] takes only the text between the first and second fragment
                         // marks.
                         if (Stringa.Contains(Etichette.cPunteggiaturaExtra[4])) {
-                            vFRAMGMENT[2] = Stringa.Split(Etichette.cPunteggiaturaExtra[4])[1];
+                            vParti[2] = Stringa.Split(Etichette.cPunteggiaturaExtra[4])[1];
 
-                            Stringa = Stringa.Remove(Stringa.IndexOf(Etichette.cPunteggiaturaExtra[4]) + 1, vFRAMGMENT[2].Length);
+                            Stringa = Stringa.Remove(Stringa.IndexOf(Etichette.cPunteggiaturaExtra[4]) + 1, vParti[2].Length);
 
                         }
 
-                        if (!String.IsNullOrEmpty(vFRAMGMENT[0])) {
-                            string[] vS1 = vFRAMGMENT[0].Split(separatore);
-                            int iL1 = vS1.Length;
+                        if (!String.IsNullOrEmpty(vParti[0])) {
+                            string[] vSegmenti = vParti[0].Split(separatore);
+                            int iSegmenti = vSegmenti.Length;
                             // Split always returns at least one element, so this check never
                             // fails; the same holds for the checks on sPar and sFrag.
-                            if (iL1 < 1) {
+                            if (iSegmenti < 1) {
                                 percorso = null;
                                 return false;
                             }
                             List<string> lstDir = new List<string>();
-                            for (int i = 0; i < iL1; i++) {
-                                if (!String.IsNullOrEmpty(vS1[i])) {
-                                    if (ContieneNonValidi( vS1[i])) {
+                            for (int i = 0; i < iSegmenti; i++) {
+                                if (!String.IsNullOrEmpty(vSegmenti[i])) {
+                                    if (ContieneNonValidi( vSegmenti[i])) {
                                         percorso = null;
                                         return false;
                                     }
@@ -409,14 +409,14 @@ namespace Zalmevo.Percorsi {
                                     // extension, split at the last mark. For "archivio.tar.gz",
                                     // File is "archivio.tar" and Estensione is "gz". Earlier
                                     // segments with cPunti[0] stay folders.
-                                    if (vS1[i].Contains(Etichette.cPunti[0])) {
-                                        if (i == iL1 - 1) {
-                                            percorso.File = vS1[i].Substring(0, vS1[i].LastIndexOf(Etichette.cPunti[0]));
-                                            percorso.Estensione = vS1[i].Substring(vS1[i].LastIndexOf(Etichette.cPunti[0]) + 1);
+                                    if (vSegmenti[i].Contains(Etichette.cPunti[0])) {
+                                        if (i == iSegmenti - 1) {
+                                            percorso.File = vSegmenti[i].Substring(0, vSegmenti[i].LastIndexOf(Etichette.cPunti[0]));
+                                            percorso.Estensione = vSegmenti[i].Substring(vSegmenti[i].LastIndexOf(Etichette.cPunti[0]) + 1);
                                             continue;
                                         }
                                     }
-                                    lstDir.Add(vS1[i]);
+                                    lstDir.Add(vSegmenti[i]);
                                 }
                             }
 
@@ -427,8 +427,8 @@ namespace Zalmevo.Percorsi {
                             }
                         }
 
-                        if (!String.IsNullOrEmpty(vFRAMGMENT[1])) {
-                            string[] sPar = vFRAMGMENT[1].Split(Etichette.cPunteggiaturaExtra[5]);
+                        if (!String.IsNullOrEmpty(vParti[1])) {
+                            string[] sPar = vParti[1].Split(Etichette.cPunteggiaturaExtra[5]);
                             if (sPar.Length < 1) {
                                 percorso = null;
                                 return false;
@@ -448,12 +448,12 @@ namespace Zalmevo.Percorsi {
                             ((PercorsoRete)percorso).Query = lstPar.ToArray();
 
                         }
-                        if (!String.IsNullOrEmpty(vFRAMGMENT[2])) {
+                        if (!String.IsNullOrEmpty(vParti[2])) {
                             // A fragment with no cPunteggiaturaExtra[5] is kept whole as one
                             // single-item pair. With the mark it is read as key/value pairs like
                             // the query.
-                            if (vFRAMGMENT[2].Contains(Etichette.cPunteggiaturaExtra[5])) {
-                                string[] sFrag = vFRAMGMENT[2].Split(Etichette.cPunteggiaturaExtra[5]);
+                            if (vParti[2].Contains(Etichette.cPunteggiaturaExtra[5])) {
+                                string[] sFrag = vParti[2].Split(Etichette.cPunteggiaturaExtra[5]);
                                 if (sFrag.Length < 1) {
                                     percorso = null;
                                     return false;
@@ -468,7 +468,7 @@ namespace Zalmevo.Percorsi {
                                 }
                                 ((PercorsoRete)percorso).Fragments = lstFrag.ToArray();
                             } else {
-                                ((PercorsoRete)percorso).Fragments = new string[][] { new string[] { vFRAMGMENT[2] } };
+                                ((PercorsoRete)percorso).Fragments = new string[][] { new string[] { vParti[2] } };
                             }
                         }
                         return true;
@@ -551,14 +551,14 @@ namespace Zalmevo.Percorsi {
         static public bool isInterno(Percorso percorso, out Percorso uscita) {
             if (percorso != null) {
                 if (percorso is PercorsoRete) {
-                    PercorsoRete pPath = ((PercorsoRete)percorso);
+                    PercorsoRete rete = ((PercorsoRete)percorso);
                     // A PercorsoRete with the file scheme is treated as local whatever its host
                     // is. The copy is a plain Percorso, so host, port, query and fragments are
                     // dropped.
-                    if (pPath.Protocollo == Uri.UriSchemeFile) {
+                    if (rete.Protocollo == Uri.UriSchemeFile) {
                         uscita = new Percorso(percorso.Disco, percorso.Cartelle, percorso.File, percorso.Estensione, percorso.Separatore);
                         return true;
-                    }else if(pPath.Indirizzo.ToLower() == Etichette.sLocalHost.ToLower() || pPath.Indirizzo == IP.LocalHost.ToString()){
+                    }else if(rete.Indirizzo.ToLower() == Etichette.sLocalHost.ToLower() || rete.Indirizzo == IP.LocalHost.ToString()){
                         uscita = new Percorso(percorso.Disco, percorso.Cartelle, percorso.File, percorso.Estensione, percorso.Separatore);
                         return true;
                     } else {
@@ -580,8 +580,8 @@ namespace Zalmevo.Percorsi {
             if (indirizzo != null) {
                 // A value whose ToString parses as a path is compared in its parsed form, so text
                 // and Percorso objects can be compared with each other.
-                if (isPercorso(indirizzo.ToString(), out Percorso sTMP)) {
-                    indirizzo = sTMP;
+                if (isPercorso(indirizzo.ToString(), out Percorso letto)) {
+                    indirizzo = letto;
                 }
                 // GetType() must be exactly Percorso, so a PercorsoRete never equals a plain
                 // Percorso through this method. Folder, file and extension names are compared by
@@ -840,7 +840,7 @@ namespace Zalmevo.Percorsi {
             if (Url.isUrl(utente)) {
                 throw new PhishingAttemptException("utente");
             }
-            // An invalid or null scheme is replaced by the file scheme. It is lower-cased at 754,
+            // An invalid or null scheme is replaced by the file scheme. It is lower-cased below,
             // so a null protocol can't reach that point.
             if (!Uri.CheckSchemeName(protocollo)) {
                 protocollo = Uri.UriSchemeFile;
@@ -899,8 +899,8 @@ namespace Zalmevo.Percorsi {
             }
             string[] vFile = new string[2];
             List<string> cartelle = new List<string>();
-            string[] sSEG = uri.Segments;
-            int l = sSEG.Length;
+            string[] vSegmenti = uri.Segments;
+            int l = vSegmenti.Length;
             for (int i = 0; i<l; i++) {
 
                 // The last segment becomes file name and extension only for file URIs. For other
@@ -917,11 +917,11 @@ namespace Zalmevo.Percorsi {
                 }
                 // Uri.Segments keep their trailing slash, so the separator is removed before the
                 // segment is stored as a folder.
-                sSEG[i] = sSEG[i].Replace(Separatore.ToString(), "");
+                vSegmenti[i] = vSegmenti[i].Replace(Separatore.ToString(), "");
 
-                if (!String.IsNullOrEmpty(sSEG[i])) {
-                    if (sSEG[i] != Separatore.ToString()) {
-                        cartelle.Add(sSEG[i]);
+                if (!String.IsNullOrEmpty(vSegmenti[i])) {
+                    if (vSegmenti[i] != Separatore.ToString()) {
+                        cartelle.Add(vSegmenti[i]);
                     }
                 }
             }
@@ -950,10 +950,10 @@ namespace Zalmevo.Percorsi {
 
             if (!String.IsNullOrEmpty(uri.Fragment)) {
 
-                string sTXT = uri.Fragment.Substring(1);
-                if (sTXT.Contains(Etichette.cPunteggiaturaExtra[5])) {
+                string sFrammento = uri.Fragment.Substring(1);
+                if (sFrammento.Contains(Etichette.cPunteggiaturaExtra[5])) {
                     List<string[]> lstFrag = new List<string[]>();
-                    foreach (string s in sTXT.Split(Etichette.cPunteggiaturaExtra[5])) {
+                    foreach (string s in sFrammento.Split(Etichette.cPunteggiaturaExtra[5])) {
                         string[] sSplit = s.Split(Etichette.cUguaglianza[0]);
                         // As in isPercorso, pieces without a cUguaglianza[0] are dropped.
                         if (sSplit.Length > 1) {
@@ -962,17 +962,17 @@ namespace Zalmevo.Percorsi {
                     }
                     Fragments = lstFrag.ToArray();
                 }else {
-                    Fragments = new string[][] { new string[] { sTXT } };
+                    Fragments = new string[][] { new string[] { sFrammento } };
                 }
             }
             if (!String.IsNullOrEmpty(uri.UserInfo)) {
 
-                string[] sUTPSW = uri.UserInfo.Split(Etichette.cPunti[1]);
-                if (Url.isUrl(sUTPSW[0])) {
+                string[] vCredenziali = uri.UserInfo.Split(Etichette.cPunti[1]);
+                if (Url.isUrl(vCredenziali[0])) {
                     throw new PhishingAttemptException("uri");
                 }
-                this.Utente = sUTPSW[0];
-                if(sUTPSW.Length > 1) {
+                this.Utente = vCredenziali[0];
+                if(vCredenziali.Length > 1) {
                     // The password is everything after the first cPunti[1], so a password that
                     // contains that mark stays whole.
                     this.Password = uri.UserInfo.Substring(uri.UserInfo.IndexOf(Etichette.cPunti[1].ToString()) + 1);
@@ -1036,18 +1036,18 @@ namespace Zalmevo.Percorsi {
             // Only text that parses as a network path is accepted. A local path makes the
             // constructor throw even though it passed isPercorso. Utente and Password are not
             // copied.
-            if (isPercorso(percorso, out Percorso sPath)) {
-                if (sPath is PercorsoRete) {
-                    PercorsoRete sPathRete = (PercorsoRete)sPath;
-                    Indirizzo = sPathRete.Indirizzo;
-                    Protocollo = sPathRete.Protocollo;
-                    Porta = sPathRete.Porta;
-                    Query = sPathRete.Query;
-                    Fragments = sPathRete.Fragments;
-                    Cartelle = sPathRete.Cartelle;
-                    File = sPathRete.File;
-                    Estensione = sPathRete.Estensione;
-                    Separatore = sPathRete.Separatore;
+            if (isPercorso(percorso, out Percorso letto)) {
+                if (letto is PercorsoRete) {
+                    PercorsoRete rete = (PercorsoRete)letto;
+                    Indirizzo = rete.Indirizzo;
+                    Protocollo = rete.Protocollo;
+                    Porta = rete.Porta;
+                    Query = rete.Query;
+                    Fragments = rete.Fragments;
+                    Cartelle = rete.Cartelle;
+                    File = rete.File;
+                    Estensione = rete.Estensione;
+                    Separatore = rete.Separatore;
                     return;
                 }
             }
@@ -1063,8 +1063,8 @@ namespace Zalmevo.Percorsi {
                 // Only strings are parsed here. The checks that follow run in order, and the first
                 // type that matches decides the result.
                 if(indirizzo is string) {
-                    if (isPercorso(indirizzo.ToString(), out Percorso sTMP)) {
-                        indirizzo = sTMP;
+                    if (isPercorso(indirizzo.ToString(), out Percorso letto)) {
+                        indirizzo = letto;
                     }
                 }
                 if(indirizzo is IP) {

@@ -70,10 +70,10 @@ namespace Zalmevo.Percorsi
         /// </summary>
         public Url(string url)
         {
-            if (isUrl(url, out Url uRL))
+            if (isUrl(url, out Url letto))
             {
-                Dominio = uRL.Dominio;
-                Estensione = uRL.Estensione;
+                Dominio = letto.Dominio;
+                Estensione = letto.Estensione;
             }
             else
                 throw new InvalidException(typeof(Url), nameof(url));
@@ -98,8 +98,8 @@ namespace Zalmevo.Percorsi
             url = null;
             if (!string.IsNullOrEmpty(Stringa))
             {
-                if (IP.IsIP(Stringa, out IP iPAddress))
-                    if (iPAddress.Equals(IP.LocalHost))
+                if (IP.IsIP(Stringa, out IP ip))
+                    if (ip.Equals(IP.LocalHost))
                     {
                         url = new Url(new string[] { Etichette.sLocalHost.ToLower() }, string.Empty);
                         return true;
@@ -108,29 +108,29 @@ namespace Zalmevo.Percorsi
                         return false;
                 if (Stringa.Contains(Etichette.cPunti[0].ToString()))
                 {
-                    string[] spl = Stringa.Split(Etichette.cPunti[0]);
-                    if (spl.Length > 1)
+                    string[] parti = Stringa.Split(Etichette.cPunti[0]);
+                    if (parti.Length > 1)
                     {
                         int a = 0;
-                        if (spl[a].ToLower() == WWW)
+                        if (parti[a].ToLower() == WWW)
                             a++;
                         // Whatever follows the second separator in the last label is cut off. The
                         // extension must then be 2 to 63 characters long.
-                        spl[spl.Length - 1] = spl.Last().Split(Etichette.cPunti[1])[0];
-                        if (spl.Last().Length < 2 || spl.Last().Length > 63)
+                        parti[parti.Length - 1] = parti.Last().Split(Etichette.cPunti[1])[0];
+                        if (parti.Last().Length < 2 || parti.Last().Length > 63)
                             return false;
-                        List<string> lst = new List<string>();
-                        int f = spl.Length;
+                        List<string> domini = new List<string>();
+                        int f = parti.Length;
                         // The last label is left out here because it becomes the extension. At
                         // least one non-empty label must remain, otherwise the string is rejected.
                         for (int i = a; i < f - 1; i++)
                         {
-                            if (!string.IsNullOrEmpty(spl[i]))
-                                lst.Add(spl[i].ToLower());
+                            if (!string.IsNullOrEmpty(parti[i]))
+                                domini.Add(parti[i].ToLower());
                         }
-                        if (lst.Count > 0)
+                        if (domini.Count > 0)
                         {
-                            url = new Url(lst.ToArray(), spl.Last());
+                            url = new Url(domini.ToArray(), parti.Last());
                             return true;
                         }
                     }

@@ -172,16 +172,16 @@ namespace Zalmevo.Variabili
         {
             // Every key paired with elements equal to elemento; a null stored element is compared
             // without calling Equals on it.
-            List<TipoChiave> lstChiavi2 = new List<TipoChiave>();
+            List<TipoChiave> chiavi = new List<TipoChiave>();
             int count = lstElementi.Count;
             for (int i = 0; i < count; i++)
             {
                 if (Equals(lstElementi[i], elemento))
                 {
-                    lstChiavi2.Add(lstChiavi[i]);
+                    chiavi.Add(lstChiavi[i]);
                 }
             }
-            return lstChiavi2.ToArray();
+            return chiavi.ToArray();
         }
 
         /// <summary>

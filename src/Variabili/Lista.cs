@@ -18,20 +18,20 @@ namespace Zalmevo.Variabili
             // empty string, e.g. { null, "" } returns true.
             if (array != null)
             {
-                object[] obj = Enumerable.ToArray(Enumerable.Cast<object>(array));
-                List<object> obj2 = new List<object>();
-                foreach (object obj3 in obj)
+                object[] elementi = array.Cast<object>().ToArray();
+                List<object> pieni = new List<object>();
+                foreach (object elemento in elementi)
                 {
-                    if (obj3 != null)
+                    if (elemento != null)
                     {
-                        if (string.IsNullOrEmpty(obj3.ToString()) == false)
+                        if (string.IsNullOrEmpty(elemento.ToString()) == false)
                         {
-                            obj2.Add(obj3);
+                            pieni.Add(elemento);
                         }
                     }
                 }
                 // One non-empty item is enough to return false.
-                if (obj2.Count > 0) return false;
+                if (pieni.Count > 0) return false;
             }
             return true;
         }

@@ -235,7 +235,7 @@ namespace Zalmevo.Variabili
             uscita = null; //Inizializzazione
             if (!string.IsNullOrEmpty(orario)) // Controllo se orario sia null
             {
-                bool sens=true; // Il bool serve per capire se mi veniva fornito un DateTime standard quindi puntuato oppure una serie di numeri interrotti da vuoti o caratteri puntuali
+                bool soloCifre=true; // Il bool serve per capire se mi veniva fornito un DateTime standard quindi puntuato oppure una serie di numeri interrotti da vuoti o caratteri puntuali
                 StringBuilder scrittore = new StringBuilder(); // Eliminatore di interruzioni/caratteri - quindi scriverà solo i numeri di orario
                 foreach (var carattere in orario)
                 {
@@ -243,7 +243,7 @@ namespace Zalmevo.Variabili
                     {
                         if (char.IsSeparator(carattere) || char.IsPunctuation(carattere))
                         {
-                            sens = false;
+                            soloCifre = false;
                             continue;
                         }
                         else return false;
@@ -253,7 +253,7 @@ namespace Zalmevo.Variabili
                 // Controllo di sicurezza
                 if (!string.IsNullOrEmpty(orario))
                 {
-                    if (sens)
+                    if (soloCifre)
                     {
                         try { uscita = new Orario(long.Parse(orario), FusoOrario.BaseUTC); } // Senza Puntuazioni sara un long
                         catch (Exception) { return false; } // Troppe cifre per dei ticks
